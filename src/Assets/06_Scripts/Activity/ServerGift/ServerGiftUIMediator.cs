@@ -1,0 +1,43 @@
+using strange.extensions.mediation.impl;
+using System.Collections.Generic;
+using com.bribevex.SDK.UI;
+using System;
+using com.bribevex.Context.UI;
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Activity;
+
+namespace com.bribevex.Activity
+{
+    public class ServerGiftUIMediator : ActivityBaseUIMediator
+    {
+        [Inject]
+        public ServerGiftUIView View { get; set; }
+
+        public override void OnRegister()
+        {
+            View.OnClickSignal.AddListener(OnClick);
+            ViewEventTriggerActions = new Dictionary<EventTriggerListener, Action>()
+            {
+                {View.BackBtn, ()=> { UISignalManager.CloseUISignal.Dispatch(View.UIName);
+                        Singleton<ActivitySignalManager>.Instance.ViewSignalManager.ServerGiftIconSignal.Dispatch();
+                        ManagerMediator.AudioManager.PlayAudio(AudioId.Close);
+                    }
+                },
+                {View.WithdrawBtn, ()=> {
+                        ManagerMediator.AudioManager.PlayAudio(AudioId.Button);
+                        int currentProgress = View.CurrentProgress;
+                        UISignalManager.ShowPromptSignal.Dispatch(ManagerMediator.TextDict.GetString(TextDictType.Insufficient));
+                    }
+                },
+            };
+            base.OnRegister();
+        }
+        public override void OnRemove()
+        {
+            base.OnRemove();
+            View.OnClickSignal.RemoveListener(OnClick);
+
+            ViewEventTriggerActions = null;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using DG.Tweening;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace com.bribevex.Context.UI
+{
+    public abstract class UIBaseUIMediator : UIMediator
+    {
+        [Inject] public UIModel Model { get; set; }
+        [Inject] public UISignalManager SignalManager { get; set; }
+    }
+}

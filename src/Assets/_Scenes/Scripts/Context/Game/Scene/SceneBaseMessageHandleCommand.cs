@@ -1,0 +1,7 @@
+namespace com.bribevex.Context.Game.Scene
+{
+    public abstract class SceneBaseMessageHandleCommand : SceneBaseCommand, IMessageHandleCommand
+    {
+        [Inject] public object MessageContent { get; set; }
+    }
+}

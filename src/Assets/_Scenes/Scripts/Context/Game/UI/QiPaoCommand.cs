@@ -1,0 +1,27 @@
+using com.bribevex.Common;
+using com.bribevex.Context.UI;
+using com.bribevex.SDK.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using strange.extensions.signal.impl;
+
+namespace com.bribevex.Context.Game.UI
+{
+    public class QiPaoCommand : UIBaseCommand
+    {
+        [Inject] public string Content { get; set; }
+        [Inject] public Transform Parent { get; set; }
+
+        public override void Execute()
+        {
+            ManagerMediator.UIDynamicEffectManager.Open(UIDynamicEffectName.QiPao, Parent)
+                .Play(viewGameObject =>
+                {
+                    if (null == viewGameObject) return;
+                    Text text = viewGameObject.GetComponentInChildren<Text>();
+                    if (null == text) return;
+                    text.text = Content;
+                });
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+
+namespace com.bribevex.Common
+{
+    /// <summary>
+    /// Table: DianGuWord.xls
+    /// 成语典故
+    /// </summary>
+    public class TableTemplateDianGuWord : TableTemplateBase
+    {
+        public static readonly List<TableTemplateDianGuWord> IdiomDianGuList = new List<TableTemplateDianGuWord>();
+
+        public int IdiomId;
+        public string Idiom { get { return LanguageManager.ToContent(IdiomId); } }
+
+        public string PinYin;
+
+        public int AuthorId;
+        public string Author { get { return LanguageManager.ToContent(AuthorId); } }
+
+        public int ExplainId;
+        public string Explain { get { return LanguageManager.ToContent(ExplainId); } }
+
+        public int SourceId;
+        public string Source { get { return LanguageManager.ToContent(SourceId); } }
+
+        public int DianGuId;
+        public string DianGu { get { return LanguageManager.ToContent(DianGuId); } }
+
+        public string Icon;
+
+        public TableTemplateDianGuWord(int lineIndex)
+            : base(lineIndex)
+        {
+
+        }
+        public override void MapData(ITableSerializer s)
+        {
+            base.MapData(s);
+            s.SkipField(LineIndex);
+            s.Parse(LineIndex, ref IdiomId);
+            s.Parse(LineIndex, ref PinYin);
+
+            s.SkipField(LineIndex);
+            s.Parse(LineIndex, ref AuthorId);
+
+            s.SkipField(LineIndex);
+            s.Parse(LineIndex, ref ExplainId);
+
+            s.SkipField(LineIndex);// sourceTitle
+            s.Parse(LineIndex, ref SourceId);
+
+            s.SkipField(LineIndex);//dianGuwordTitle
+            s.Parse(LineIndex, ref DianGuId);
+
+            s.Parse(LineIndex, ref Icon);
+        }
+
+        public override void PostImportData()
+        {
+            IdiomDianGuList.Add(this);
+        }
+    }
+}

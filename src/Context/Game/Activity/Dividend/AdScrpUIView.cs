@@ -1,0 +1,19 @@
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Activity;
+using com.bribevex.SDK.UI;
+
+
+namespace com.bribevex.Activity
+{
+    public class AdScrpUIView : ActivityBaseUIView
+    {
+        [AutoUIInject("Panel/Close")]
+        public EventTriggerListener Quit;
+        [AutoUIInject("Panel/btnKnow")]
+        public EventTriggerListener btnKnow;
+        protected override void InitAfterShow()
+        {
+            base.InitAfterShow();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using com.bribevex.Common;
+using com.bribevex.SDK;
+using UnityEngine.UI;
+
+namespace com.bribevex.Context.UI
+{
+    public class UIHideTween : TweenBase
+    {
+    }
+}

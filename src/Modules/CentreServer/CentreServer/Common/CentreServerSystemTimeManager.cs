@@ -1,0 +1,10 @@
+using System.Timers;
+using com.bribevex.Common;
+using UnityEngine;
+
+namespace com.bribevex.Common
+{
+    public class CentreServerSystemTimeManager : SystemTimeManager
+    {
+    }
+}

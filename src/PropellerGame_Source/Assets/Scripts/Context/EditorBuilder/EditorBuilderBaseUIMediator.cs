@@ -1,0 +1,15 @@
+using com.bribevex.Common;
+using com.bribevex.SDK.UI;
+using UnityEngine.EventSystems;
+
+namespace com.bribevex.Context.EditorBuilder
+{
+    public abstract class EditorBuilderBaseUIMediator : UIMediator
+    {
+        [Inject]
+        public EditorBuilderModel Model { get; set; }
+
+        [Inject]
+        public EditorBuilderSignalManager SignalManager { get; set; }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using com.bribevex.Common;
+
+namespace com.bribevex.Context.Game3D.responder
+{
+    public class NResponder : Singleton<NResponder>
+    {
+        private Dictionary<string, Action<ArrayList>> _map;
+
+
+        private void init()
+        {
+            if (this._map == null) {
+                this._map = new Dictionary<string, Action<ArrayList>>();
+            }
+        }
+
+        //添加事件
+        public void addEventListener(string eventName, Action<ArrayList> callback)
+        {
+            this.init();
+            if (!this._map.ContainsKey(eventName))
+            {
+                this._map.Add(eventName, callback);
+            }
+
+        }
+        //派发事件
+        public void dispatchEvent(string eventName, ArrayList arr)
+        {
+            this.init();
+            if (this._map.ContainsKey(eventName))
+            {
+                Action<ArrayList> listener;
+                this._map.TryGetValue(eventName, out listener);
+                listener?.Invoke(arr);
+            }
+        }
+
+       
+
+
+
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace com.bribevex.Context
+{
+    public class UIElementViewBase : UIViewBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using com.bribevex.Common;
+using UnityEngine;
+
+namespace com.bribevex.Context
+{
+    public abstract class UIViewBase : ViewBase
+    {
+      
+    }
+}

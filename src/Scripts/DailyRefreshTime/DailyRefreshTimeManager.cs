@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+
+namespace com.bribevex.Common
+{
+    public class DailyRefreshTimeManager
+    {
+        private readonly Dictionary<string, RefreshData> _observers = new Dictionary<string, RefreshData>();
+
+        public void OnLoadTable()
+        {
+        }
+
+        public void OnHumanLogout()
+        {
+            foreach (var pair in _observers)
+            {
+                pair.Value.OnHumanLogout();
+            }
+        }
+
+        public void AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        {
+            string key = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
+            if (int.MaxValue == ManagerMediator.SystemTimeManager.ServerTime)
+            {
+                LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
+                return;
+            }
+
+            var lastTime = int.MaxValue != lastRefreshTimeFunc ? lastRefreshTimeFunc : ManagerMediator.SystemTimeManager.ServerTime;
+            TimeSpan ts = TimeSpan.Parse(timeString);
+            TimeSpanOfDayArray timeSpans = new TimeSpanOfDayArray(new List<TimeSpanOfDayArrayElement>
+            {
+                new TimeSpanOfDayArrayElement
+                {
+                    TimeSpan = ts,
+                    Valid = true
+                }
+            });
+            RefreshData.RefreshAction refreshAction2 = new RefreshData.RefreshAction
+            {
+                LastRefreshTime = lastTime,
+                Action = refreshAction
+            };
+            if (!_observers.ContainsKey(key))
+            {
+                _observers.Add(key, new RefreshData
+                {
+                    TimeSpans = new WeekTimeSpanOfDayArray(timeSpans),
+                    ActionPairs = new List<RefreshData.RefreshAction>
+                    {
+                        refreshAction2
+                    }
+                });
+            }
+            else
+            {
+                _observers[key].TimeSpans = new WeekTimeSpanOfDayArray(timeSpans);
+                _observers[key].ActionPairs.Add(refreshAction2);
+            }
+        }
+
+        public void AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        {
+            AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
+        }
+
+        public void Tick()
+        {
+            foreach (var pair in _observers)
+            {
+                if (pair.Value.Valid)
+                {
+                    foreach (WeekTimeSpanOfDayArrayElement element in pair.Value.TimeSpans.Elements)
+                    {
+                        foreach (var action in pair.Value.ActionPairs)
+                        {
+                            if (element.IsWeek && !ManagerMediator.SystemTimeManager.NeedReset(element.WeekDay, element.TimeSpan, action.LastRefreshTime))
+                            {
+                                continue;
+                            }
+
+                            if (!element.IsWeek && !ManagerMediator.SystemTimeManager.NeedReset(element.TimeSpan, action.LastRefreshTime))
+                            {
+                                continue;
+                            }
+
+                            action.Action();
+                            action.LastRefreshTime = ManagerMediator.SystemTimeManager.ServerTime;
+                        }
+                    }
+                }
+            }
+        }
+
+        public long GetNextRefreshIntervalTime(string observerName)
+        {
+            if (!_observers.TryGetValue(observerName, out var refreshData) || !refreshData.Valid)
+            {
+                return int.MaxValue;
+            }
+
+            foreach (var element in refreshData.TimeSpans.Elements)
+            {
+                if (ManagerMediator.SystemTimeManager.TryGetTodayResetTime(element.TimeSpan, out var ts))
+                {
+                    foreach (var actionP in refreshData.ActionPairs)
+                    {
+                        if (ts > actionP.LastRefreshTime && ts < ManagerMediator.SystemTimeManager.ServerTime)
+                        {
+                            return (long)(ts * 0.001f);
+                        }
+                    }
+                }
+            }
+
+            return ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(ContainerUtils.First(refreshData.TimeSpans.Elements).TimeSpan);
+        }
+
+        public class RefreshData
+        {
+            public bool IsDaily = false;
+            public List<RefreshAction> ActionPairs;
+            public WeekTimeSpanOfDayArray TimeSpans;
+
+            public bool Valid
+            {
+                get { return TimeSpans != null && ActionPairs != null; }
+            }
+
+            public void OnHumanLogout()
+            {
+                ActionPairs.Clear();
+            }
+
+
+            public class RefreshAction
+            {
+                public long LastRefreshTime;
+                public Action Action;
+            }
+        }
+    }
+}

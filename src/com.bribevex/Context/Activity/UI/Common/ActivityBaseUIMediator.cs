@@ -1,0 +1,17 @@
+using com.bribevex.Context.Game.Activity;
+
+namespace com.bribevex.Context.Game.Activity
+{
+    public abstract class ActivityBaseUIMediator : UIMediator
+    {
+        [Inject]
+        public ActivityModel Model { get; set; }
+
+        [Inject]
+        public ActivitySignalManager SignalManager { get; set; }
+
+        protected ActivityBaseUIMediator() : base()
+        {
+        }
+    }
+}
