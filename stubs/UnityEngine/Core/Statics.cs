@@ -1,0 +1,90 @@
+// Stand-in for UnityEngine's Time, Screen, SleepTimeout, Input and KeyCode (Unity engine). Time runs in game time
+// advanced by StandIn.Engine.Step; input state is fed by the Player through StandIn.Engine.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        internal static double s_Time, s_UnscaledTime;
+        static float s_TimeScale = 1f;
+
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float time => (float)s_Time;
+        public static float unscaledTime => (float)s_UnscaledTime;
+        public static float realtimeSinceStartup => (float)s_UnscaledTime;
+        public static float timeSinceLevelLoad => (float)s_Time;
+        public static int frameCount { get; private set; }
+        public static float timeScale { get => s_TimeScale; set => s_TimeScale = value < 0 ? 0 : value; }
+
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            deltaTime = dt * s_TimeScale;
+            s_UnscaledTime += dt;
+            s_Time += deltaTime;
+        }
+    }
+
+    public static class Screen
+    {
+        public static int width => 1080;
+        public static int height => 1920;
+        public static float dpi => 440f;
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+
+    public static class Input
+    {
+        static bool s_Mouse, s_MouseDown, s_MouseUp;
+        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
+
+        public static Vector3 mousePosition { get; private set; }
+        public static int touchCount => s_Mouse ? 1 : 0;
+        public static bool GetMouseButton(int button) => button == 0 && s_Mouse;
+        public static bool GetMouseButtonDown(int button) => button == 0 && s_MouseDown;
+        public static bool GetMouseButtonUp(int button) => button == 0 && s_MouseUp;
+        public static bool GetKey(KeyCode key) => s_Held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
+        public static bool anyKeyDown => s_Down.Count > 0 || s_MouseDown;
+
+        internal static void Feed(Vector3 position, bool pressed)
+        {
+            mousePosition = position;
+            if (pressed && !s_Mouse) s_MouseDown = true;
+            if (!pressed && s_Mouse) s_MouseUp = true;
+            s_Mouse = pressed;
+        }
+
+        internal static void FeedKey(KeyCode key) { s_Down.Add(key); s_Held.Add(key); }
+
+        // End of frame: one-frame flags end; a key pressed this frame is released (GetKeyUp) the next frame.
+        internal static void EndFrame()
+        {
+            s_MouseDown = s_MouseUp = false;
+            s_Up.Clear();
+            s_Up.UnionWith(s_Held);
+            s_Held.Clear();
+            s_Down.Clear();
+        }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Home = 278, End, Menu = 319,
+        Mouse0 = 323, Mouse1, Mouse2
+    }
+}
