@@ -1,3 +1,4 @@
+using com.bribevex.Common;
 using com.bribevex.Activity;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK.Http;

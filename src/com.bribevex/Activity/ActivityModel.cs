@@ -6,6 +6,7 @@ using com.bribevex.Context.Game.Ball;
 using System;
 using com.bribevex.SDK;
 using com.bribevex.SDK.Context;
+using com.bribevex.Context.UI;
 
 namespace com.bribevex.Context.Game.Activity
 {
@@ -25,9 +26,14 @@ namespace com.bribevex.Context.Game.Activity
         public int HaveChouJiangTimes = 0;
         public void Init()
         {
-
-          
-
+            // 显示红包时: 创建红包界面 (RedPacketManager) 和游戏服务器消息处理 (MessageManager), 初始化红包 (GameStartCommand 等待其成功)
+            if (Singleton<BallModel>.Instance.IsNotShowRed())
+            {
+                return;
+            }
+            GameObjectHelper.Instantiate(Resources.Load<GameObject>(PathUtils.IdiomRedEnvelopeElementViewResourcePath),
+                Singleton<UIModel>.Instance.UICanvasGo.transform).AddComponent<MessageManager>();
+            Singleton<BallModel>.Instance.RedPckageInit();
         }
 
         public void LoadData()
@@ -84,9 +90,11 @@ namespace com.bribevex.Context.Game.Activity
 
         public void OnHumanLogin()
         {
-
-         
-
+            // 登录后向游戏服务器拉取新人奖信息 (NewerAward 界面显示它)
+            if (!Singleton<BallModel>.Instance.IsNotShowRed())
+            {
+                MessageManager.Instance.SendNewerAwardInitMsg(null);
+            }
         }
 
         public void OnHumanLoginAfter()

@@ -91,6 +91,28 @@ namespace UnityEngine
                 }
         }
 
+        // As Unity's serializer does for a new script component: serialized string, list, array and [Serializable] class
+        // fields (public or [SerializeField], not [NonSerialized]) of the game's own types are never null.
+        internal static void ApplySerializedDefaults(object o, Type type, int depth = 0)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (var t = type; t != null && !IsEngineBase(t) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(flags))
+                {
+                    if (f.IsNotSerialized || f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(o) != null) continue;
+                    var ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(o, "");
+                    else if (ft.IsArray) f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(ft));
+                    else if (depth < 4 && !ft.IsAbstract && IsSerializableClass(ft) && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        var v = Activator.CreateInstance(ft);
+                        ApplySerializedDefaults(v, ft, depth + 1);
+                        f.SetValue(o, v);
+                    }
+                }
+        }
+
         static bool Copyable(Type type) => type.IsValueType || type == typeof(string) || typeof(Object).IsAssignableFrom(type) ||
             type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) || IsSerializableClass(type);
 

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's Resources (Unity engine): loads from StandIn.Host.ResourcesFolder. A prefab is a layout
-// file "<path>.prefab" (one line per GameObject: slash path below the root, optionally ": Component Component ...");
+// file "<path>.prefab" (one line per GameObject: slash path below the root, optionally ": Component Component ...";
+// a line "@[path] Component.field = target, ..." sets a serialized field to objects of the layout, a "." target being the root);
 // .json/.bytes/.txt/.csv/.xml load as TextAsset; art (textures, sprites, materials, fonts, audio) is a blank placeholder.
 using System;
 using System.Collections.Generic;
@@ -68,10 +69,12 @@ namespace UnityEngine
         static GameObject BuildLayout(string file, string rootName)
         {
             var root = new GameObject(rootName, true);
+            var references = new List<string>();
             foreach (var raw in File.ReadAllLines(file))
             {
                 var line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
+                if (line.StartsWith("@")) { references.Add(line.Substring(1)); continue; }
                 int colon = line.IndexOf(':');
                 var nodePath = (colon < 0 ? line : line.Substring(0, colon)).Trim().Trim('/');
                 var node = root;
@@ -95,7 +98,54 @@ namespace UnityEngine
                     else if (node.GetComponent(type) == null || node.GetComponent(type).GetType() != type) node.AddComponent(type);
                 }
             }
+            foreach (var line in references) SetReference(root, line, file);
             return root;
+        }
+
+        static GameObject Node(GameObject root, string path)
+        {
+            path = path.Trim().Trim('/');
+            return path.Length == 0 || path == "." ? root : root.m_Transform.Find(path)?.m_GameObject;
+        }
+
+        static void SetReference(GameObject root, string line, string file)
+        {
+            int eq = line.IndexOf('=');
+            var left = (eq < 0 ? line : line.Substring(0, eq)).Trim();
+            int space = left.LastIndexOf(' ');
+            var owner = Node(root, space < 0 ? "" : left.Substring(0, space));
+            var member = left.Substring(space + 1).Split('.');
+            var type = member.Length == 2 ? FindComponentType(member[0]) : null;
+            var component = owner != null && type != null ? owner.GetComponent(type) : null;
+            var field = type?.GetField(member[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) ??
+                        type?.BaseType?.GetField(member[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (eq < 0 || component == null || field == null)
+            {
+                Debug.LogError("Resources: bad reference line '@" + line + "' in " + file);
+                return;
+            }
+            var ft = field.FieldType;
+            var element = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : ft;
+            var values = new List<object>();
+            foreach (var target in line.Substring(eq + 1).Split(','))
+            {
+                var go = Node(root, target);
+                values.Add(go == null ? null : element == typeof(GameObject) ? go : (object)go.GetComponent(element));
+                if (values[values.Count - 1] == null) Debug.LogError("Resources: no " + element.Name + " at '" + target.Trim() + "' in " + file);
+            }
+            if (ft.IsArray)
+            {
+                var array = Array.CreateInstance(element, values.Count);
+                for (int i = 0; i < values.Count; i++) array.SetValue(values[i], i);
+                field.SetValue(component, array);
+            }
+            else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var list = (System.Collections.IList)Activator.CreateInstance(ft);
+                foreach (var v in values) list.Add(v);
+                field.SetValue(component, list);
+            }
+            else field.SetValue(component, values[0]);
         }
 
         // A component type by full or simple name, from every loaded assembly.

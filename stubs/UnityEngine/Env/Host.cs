@@ -34,7 +34,7 @@ namespace UnityEngine.StandIn
         }
 
         // The application's bundle identifier (Application.identifier).
-        public static string Identifier = "com.bribevex";
+        public static string Identifier = "com.example.tableballnew";
 
         // Set by Application.Quit(); the frame loop ends the run after the current frame.
         public static bool QuitRequested;

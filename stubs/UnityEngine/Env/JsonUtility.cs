@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's JsonUtility (Unity engine): Unity's field rules, handed on to Newtonsoft.Json.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -99,12 +100,22 @@ namespace UnityEngine
         {
             public UnityFieldResolver() { IgnoreSerializableInterface = true; }
 
+            // A [Serializable] game class that is also a collection (a serializable dictionary) is still an object of its fields.
+            protected override JsonContract CreateContract(Type objectType) =>
+                IsCustom(objectType) && typeof(IEnumerable).IsAssignableFrom(objectType) ? CreateObjectContract(objectType) : base.CreateContract(objectType);
+
             protected override JsonObjectContract CreateObjectContract(Type objectType)
             {
                 var contract = base.CreateObjectContract(objectType);
                 if (contract.DefaultCreator == null && !objectType.IsAbstract && !objectType.IsInterface)
                     contract.DefaultCreator = () => Create(objectType);
-                contract.OnDeserializedCallbacks.Add((obj, context) => FillNested(obj, 0));
+                if (typeof(ISerializationCallbackReceiver).IsAssignableFrom(objectType))
+                    contract.OnSerializingCallbacks.Add((obj, context) => ((ISerializationCallbackReceiver)obj).OnBeforeSerialize());
+                contract.OnDeserializedCallbacks.Add((obj, context) =>
+                {
+                    FillNested(obj, 0);
+                    (obj as ISerializationCallbackReceiver)?.OnAfterDeserialize();
+                });
                 return contract;
             }
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using com.bribevex.Activity;
 using com.bribevex.Common;
+using com.bribevex.Context.UI;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.SDK;
@@ -69,7 +70,7 @@ public class LevelRedPacket : MonoBehaviour
         int maxMoney = ImportedActivityModel.RED_PACKET_CASH_MONEY_MAX;
         int maxLevel = ImportedActivityModel.MAX_LEVEL_REDPACKET;
         int currentReceived = localModel.localActivityData.levelRedPacketData.receievedLevelReward;
-        if ((currentReceived < 0 && currentReceived >= maxLevel) || localModel.gameDetailData.RedpacketMoney > maxMoney)
+        if ((currentReceived < 0 || currentReceived >= maxLevel) || localModel.gameDetailData.RedpacketMoney > maxMoney)
         {
             GameObjectHelper.SetActiveSilent(this.gameObject,false);
             return;

@@ -1,5 +1,6 @@
 using com.bribevex.Activity;
 using com.bribevex.Common;
+using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Signals = com.bribevex.Context.Game.Signals;

@@ -1,6 +1,7 @@
 using System.Collections;
 using com.bribevex.Activity;
 using com.bribevex.Common;
+using com.bribevex.Context.UI;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.SDK;

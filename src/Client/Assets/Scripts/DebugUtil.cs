@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using com.bribevex.Common;
 
 /// <summary>
 /// 错误检测包装类

@@ -1,4 +1,4 @@
-namespace com.bribevex.Activity
+namespace com.bribevex.Common
 {
     public enum DailyTaskType
     {

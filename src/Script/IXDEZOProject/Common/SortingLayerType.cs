@@ -39,5 +39,6 @@ namespace com.bribevex.Common
         Highest = 100,  // 测试界面、引导、奖励等
         Default3D = 101,
         DefaultPlus13D = 102,
+        Max,
     }
 }

@@ -63,6 +63,8 @@ namespace com.bribevex.Common
         Activity_Panel_XinXiKuang6 = 55,
         Activity_Pb_3 = 56,
         Activity_Pb_4 = 57,
+        Activity_Image_ZhengMian = 243,
+        Activity_Image_BeiMian = 244,
         Image_LevelUp = 58,
         Image_ShangPin_1 = 59,
         Image_ShangPin_2 = 60,

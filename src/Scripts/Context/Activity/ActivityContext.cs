@@ -4,6 +4,7 @@ using strange.extensions.context.impl;
 using com.bribevex.Context.UI;
 using com.bribevex.Context.Game.Activity;
 using com.bribevex.Context.Activity;
+using com.bribevex.Activity;
 
 namespace com.bribevex.Context
 {
@@ -21,6 +22,10 @@ namespace com.bribevex.Context
             BindUIView<NewerAwardUIView, NewerAwardUIMediator>();
             BindUIView<ServerGiftUIView, ServerGiftUIMediator>();
             BindUIView<MoneyMainUIView, MoneyMainUIMediator>();
+            BindUIView<DividendUIView, DividendUIMediator>();
+            BindUIView<AdScrpUIView, AdScrpUIMediator>();
+            BindUIView<DividendScrpUIView, DividendScrpUIMediator>();
+            BindUIView<GetXingScrpUIView, GetXingScrpUIMediator>();
         }
     }
 }

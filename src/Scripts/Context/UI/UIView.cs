@@ -232,7 +232,7 @@ namespace com.bribevex.Context.UI
             };
             Singleton<UIModel>.Instance.CachedUIViewDict.Add(UIName, cachedUIView);
             // 手动缓存队列
-            if (UIData.CacheType == UIDefine.CacheType.Manual &&
+            if (UIData.CacheType == UIConfig.CacheType.Manual &&
                 !Singleton<UIModel>.Instance.NextCheckDestroyedCachedUIViews.Contains(UIName))
             {
                 Singleton<UIModel>.Instance.NextCheckDestroyedCachedUIViews.Add(UIName);
@@ -684,7 +684,7 @@ namespace com.bribevex.Context.UI
                 return _params[index] is T;
             }
 
-            public T GetParam<T>(int index, T defaultValue)
+            public T GetParam<T>(int index = 0, T defaultValue = default(T))
             {
                 return index >= 0 && index < _params.Count ? (T)_params[index] : defaultValue;
             }

@@ -9,7 +9,7 @@ using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D.constants;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.SDK.Http;
 using UnityEngine;
 using UnityEngine.UI;
@@ -774,7 +774,7 @@ namespace com.bribevex.SDK.RedPacket
             isHaveOneAnimHavePlay = true;
         }
 
-        private Tween ObjShowAnim(Transform obj, bool state)
+        private DG.Tweening.Tween ObjShowAnim(Transform obj, bool state)
         {
             if (state)
             {
@@ -824,6 +824,7 @@ namespace com.bribevex.SDK.RedPacket
         public void OpenCashTips(int cashLimit = 0)
         {
             cashLimit = cashLimit == 0 ? canGetCashLimit : cashLimit;
+            getCashLimit = cashLimit;
             if (playerMoney >= cashLimit)
             {
                 ShowFillInfo();
@@ -893,7 +894,7 @@ namespace com.bribevex.SDK.RedPacket
             }
 
             isHaveSub = true;
-            var req = new CGRedPackDraw((int)(playerMoney * 100), acountInput.text, nameInput.text, phoneInput.text);
+            var req = new CGRedPackDraw(getCashLimit * 100, acountInput.text, nameInput.text, phoneInput.text);
             req.SendMessage();
         }
 
@@ -953,7 +954,7 @@ namespace com.bribevex.SDK.RedPacket
             ObjShowAnim(cashRecord.transform, true);
             recordID.text = "订单号:" + lastCashRecord.cashID;
             recordDate.text = "日期:" + lastCashRecord.cashDate;
-            recordCashNum.text = "金额:" + canGetCashLimit + "元";
+            recordCashNum.text = "金额:" + lastCashRecord.cashNum / 100.0f + "元";
             CashRecordShenHeZhong.gameObject.SetActive(!lastCashRecord.isShenHe);
         }
 

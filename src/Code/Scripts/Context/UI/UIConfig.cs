@@ -19,6 +19,7 @@ namespace com.bribevex.Context.UI
 
         public enum CacheType
         {
+            Manual = -1,   // 手动缓存: 下一次检查时就销毁
             Cache0 = 0,    // 不缓存
             Cache1 = 1,    // 缓存1秒
             Cache30 = 30,  // 缓存30秒

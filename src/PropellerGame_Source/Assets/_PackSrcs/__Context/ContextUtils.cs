@@ -11,7 +11,7 @@ namespace com.bribevex.Context
     {
         
 
-        public static void StartContext<TRoot>(Transform parentContext,IModelSingleton model) where TRoot:ContextView
+        public static void StartContext<TRoot>(Transform parentContext = null,IModelSingleton model = null) where TRoot:ContextView
         {
             string typeName = TypeUtils.GetTypeNameWithoutNamespace(typeof(TRoot));
             var roomGo = ContextEntranceUtils.EntranceRoot.transform.Find(typeName);

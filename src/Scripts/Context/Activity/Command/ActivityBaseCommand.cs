@@ -3,6 +3,8 @@ using com.bribevex.Common;
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.impl;
 using com.bribevex.Context;
+using com.bribevex.Context.Game;
+using com.bribevex.Context.Game.Activity;
 
 namespace com.bribevex.Context.Activity
 {

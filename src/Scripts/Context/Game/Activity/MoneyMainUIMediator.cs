@@ -13,7 +13,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using com.bribevex.SDK.Utils;
 using com.bribevex.Context.Game.Ball;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 
 namespace com.bribevex.Context.Game.Activity
 {

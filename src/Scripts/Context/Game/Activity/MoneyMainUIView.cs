@@ -6,7 +6,7 @@ using com.bribevex.SDK;
 using com.bribevex.SDK.RedPacket;
 using com.bribevex.Common;
 using com.bribevex.SDK.RSP;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.Context.UI;
 using com.bribevex.ChannelSDK;
 using com.bribevex.Context.Game.Ball;

@@ -3,7 +3,6 @@ using DataPacker;
 using com.bribevex.Common;
 using com.bribevex.SDK;
 using System.Security.Cryptography;
-using com.bribevex.Enum;
 
 namespace com.bribevex.Context.Game.Ball
 {

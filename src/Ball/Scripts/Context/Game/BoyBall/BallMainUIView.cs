@@ -2,7 +2,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using com.bribevex.Common;
-using com.bribevex.Common.ConfigManager;
 using com.bribevex.ChannelSDK;
 using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
@@ -312,7 +311,7 @@ namespace com.bribevex.Context.Game.Ball
                 return;
             }
 
-            if (AppInfoConfig.IsAndroidNextVersion()
+            if (ConfigManager.AppInfoConfig.IsAndroidNextVersion()
                 || Model.IsAllNotHave)
             {
                 BoomBallShowVideoSuccess();
@@ -349,7 +348,7 @@ namespace com.bribevex.Context.Game.Ball
                 return;
             }
 
-            if (AppInfoConfig.IsAndroidNextVersion()
+            if (ConfigManager.AppInfoConfig.IsAndroidNextVersion()
                 || Model.IsAllNotHave)
             {
                 ColorBallShowVideoSuccess();

@@ -39,6 +39,7 @@ namespace com.bribevex.Common
         , { "red_packet_level", typeof(TableTemplateRedPacketLevel)}
         , { "zhuan_pan",typeof(TableTemplateZhuanPan) }
         , { "my_red_packet_luck",typeof(TableTemplateMyRedPacketLuck) }
+        , { "rank_list",typeof(TableTemplateRankList) }
         };
 
         public static ICollection<string> AllTableNames

@@ -12,11 +12,11 @@ namespace com.bribevex.Context.UI
 		{
 			if(Singleton<SceneModel>.Instance.CurrentSceneId == SceneId.Hall)
 			{
-				UISignalManager.OpenUISignal.Dispatch(new OpenUICommand.CommandParam(){UIName=UIDefine.Name.HallMain});
+				UISignalManager.OpenUISignal.Dispatch(new OpenUICommand.CommandParam(){UIName=UIDefine.Name.BallMain});
 			}
 			else
 			{
-				Singleton<SceneSignalManager>.Instance.CommandSignalManager.ChangeSceneSignal.Dispatch(new ChangeSceneCommand.CommandParam(){SceneId=SceneId.Hall, IsReturnToOldScene = true, UIName=UIDefine.Name.HallMain});
+				Singleton<SceneSignalManager>.Instance.CommandSignalManager.ChangeSceneSignal.Dispatch(new ChangeSceneCommand.CommandParam(){SceneId=SceneId.Hall, IsReturnToOldScene = true, UIName=UIDefine.Name.BallMain});
 			}
 		}
 	}

@@ -6,7 +6,7 @@ using com.bribevex.Context.Game3D;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.Context.Game3D.constants;
 using com.bribevex.Context.Game3D.manager;
-using com.bribevex.ManagerMediator;
+using static ManagerMediator;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.ChannelSDK;
@@ -86,7 +86,7 @@ public class Game3DControl : MonoBehaviour
     /// </summary>
     private void SaveTableData()
     {
-        TaskQueueManager.DelayAction(() =>
+        ManagerMediator.TaskQueueManager.DelayAction(() =>
         {
             bool haveChange = false;
             for (int i = 0; i < ballContainer.transform.childCount; i++)
@@ -493,12 +493,12 @@ public class Game3DControl : MonoBehaviour
     private void addRedBuff(int count)
     {
         //计算冷却时间，如果在冷却中，不新增红包
-        if (SystemTimeManager.ServerTime - BallModel.Instance.LastGetRedPacketTime < ConfigManager.AppInfoConfig.GetAppRedTime() * 1000)
+        if (ManagerMediator.SystemTimeManager.ServerTime - BallModel.Instance.LastGetRedPacketTime < com.bribevex.Common.ConfigManager.AppInfoConfig.GetAppRedTime() * 1000)
         {
             return;
         }
         //记录上次获取红包的时间
-        BallModel.Instance.LastGetRedPacketBallTime = SystemTimeManager.ServerTime;
+        BallModel.Instance.LastGetRedPacketBallTime = ManagerMediator.SystemTimeManager.ServerTime;
 
 
         BallControl ballControl;
@@ -679,7 +679,7 @@ public class Game3DControl : MonoBehaviour
         {
             BallModel.Instance.BallDatas = new List<BallData>();
         }
-        while (BallModel.Instance.BallDatas.Count > ballContainer.transform.childCount)
+        while (BallModel.Instance.BallDatas.Count > ballContainer.transform.childCount - 1)
         {
             BallModel.Instance.BallDatas.Remove(BallModel.Instance.BallDatas[0]);
         }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using System.Collections.Generic;
 using com.bribevex.Common;
 using com.bribevex.Context.Game3D;

@@ -116,7 +116,7 @@ namespace com.bribevex.Context.Game.Ball
                     Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(
                         new Context.UI.OpenUICommand.CommandParam()
                         {
-                            UIName = UI.UIDefine.Name.BallTable,
+                            UIName = UIDefine.Name.BallTable,
                             ShowParams = new object[] { Model.UnlockTable.IndexOf(Model.Level) }
                         });
                 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 namespace com.bribevex.Context.Game.Ball
 {
+    using UI = com.bribevex.Context.UI;
     public class BallMainUIMediator : BallBaseUIMediator
     {
         [Inject]

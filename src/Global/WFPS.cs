@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// 帧率统计: 每半秒更新一次FPS
+/// </summary>
+public class WFPS : MonoBehaviour
+{
+    public static WFPS instance;
+
+    public float FPS;
+
+    private int _frames;
+    private float _time;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void Update()
+    {
+        _frames++;
+        _time += Time.unscaledDeltaTime;
+        if (_time >= 0.5f)
+        {
+            FPS = _frames / _time;
+            _frames = 0;
+            _time = 0;
+        }
+    }
+}

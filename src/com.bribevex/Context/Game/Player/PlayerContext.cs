@@ -1,0 +1,21 @@
+using com.bribevex.Common;
+using UnityEngine;
+
+namespace com.bribevex.Context.Game.Player
+{
+    public class PlayerContext : SignalMVCSContext<PlayerStartSignal>
+    {
+        public PlayerContext(MonoBehaviour view) : base(view)
+        {
+        }
+
+        protected override void MapBindings()
+        {
+            MapBindings<PlayerSignalManager, PlayerModel, PlayerStartCommand>(Singleton<PlayerSignalManager>.Instance,
+                Singleton<PlayerModel>.Instance);
+            BindUIView<PrivateAgreementUIView, PrivateAgreementUIMediator>();
+            BindUIView<AntiAddictionUIView, AntiAddictionUIMediator>();
+            BindUIView<RealNameAuthenticationUIView, RealNameAuthenticationUIMediator>();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.bribevex.Context.Game.Player
+{
+    public class PlayerRoot : ContextRoot<PlayerRoot, PlayerContext>
+    {
+        void Awake()
+        {
+            Context = new PlayerContext(this);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.bribevex.Context.UI
+{
+    public static class RedPointNameDefine
+    {
+        /// <summary>红点Id(UIRedPointManager.InitRedPoint建树时给出)的名字</summary>
+        public enum RedPointNameType
+        {
+        }
+    }
+}
