@@ -17,18 +17,23 @@ namespace Player
             return Run(args, Console.In, Console.Out);
         }
 
-        // The whole run: `[--data DIR] [command file]`; commands come from the file or else from `input`.
+        // The whole run: `[--data DIR] [--set Type.Field=value ...] [command file]`; commands come from the file or else
+        // from `input`. `--set` is the inspector: it sets a field of a game type (static, or of its Singleton instance)
+        // before the scene starts, e.g. `--set BallModel.IsAllNotHave=false`.
         public static int Run(string[] args, TextReader input, TextWriter output)
         {
             string commandFile = null;
             Host.DataFolder = ".player-data";
+            var sets = new System.Collections.Generic.List<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--data" && i + 1 < args.Length) Host.DataFolder = args[++i];
+                else if (args[i] == "--set" && i + 1 < args.Length) sets.Add(args[++i]);
                 else commandFile = args[i];
             }
             Directory.CreateDirectory(Host.DataFolder);
             Host.EchoLogs = true;
+            foreach (var set in sets) Scene.SetField(set);
 
             TextReader commands = commandFile != null ? new StreamReader(commandFile) : input;
             try

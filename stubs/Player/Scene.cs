@@ -1,6 +1,7 @@
 // Stand-in for the Unity player's start scene (not Unity API): builds the objects the game's scene file would hold,
 // finds objects by scene path and prints the active UI / 3-D table like a renderer would show them.
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -100,11 +101,31 @@ namespace Player
             }
         }
 
-        // `path` is a whole scene path or its last segments.
+        // "Type.Field=value": a field or property of a game type, static or on the type's Singleton<T>.Instance.
+        public static void SetField(string assignment)
+        {
+            int dot = assignment.IndexOf('.'), eq = assignment.IndexOf('=');
+            var typeName = dot > 0 && eq > dot ? assignment.Substring(0, dot) : null;
+            var type = typeName == null ? null : GameType(typeName) ?? Assembly.Load("Game").GetTypes().FirstOrDefault(t => t.Name == typeName);
+            var name = type == null ? null : assignment.Substring(dot + 1, eq - dot - 1);
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance | BindingFlags.FlattenHierarchy;
+            var field = type?.GetField(name, flags);
+            var property = field == null ? type?.GetProperty(name, flags) : null;
+            if (field == null && property == null) throw new ArgumentException("--set: no such field: " + assignment);
+            var memberType = field?.FieldType ?? property.PropertyType;
+            var value = Convert.ChangeType(assignment.Substring(eq + 1), memberType, CultureInfo.InvariantCulture);
+            var isStatic = field?.IsStatic ?? property.GetGetMethod(true).IsStatic;
+            var target = isStatic ? null : type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)?.GetValue(null);
+            if (field != null) field.SetValue(target, value); else property.SetValue(target, value);
+        }
+
+        // `path` is a whole scene path or its last segments; "path#n" takes the n-th match (1-based) instead of the first.
         public static GameObject Find(string path)
         {
+            int n = 1, hash = path.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash);
             foreach (var pair in ActiveObjects())
-                if (pair.Key == path || pair.Key.EndsWith("/" + path, StringComparison.Ordinal))
+                if ((pair.Key == path || pair.Key.EndsWith("/" + path, StringComparison.Ordinal)) && --n == 0)
                     return pair.Value;
             return null;
         }

@@ -17,10 +17,35 @@ namespace Game.Tests
             return dir;
         }
 
+        /// <summary>A config of the game's hot update (PathUtils.UpdateConfigPath), which wins over the built-in one.</summary>
+        public static void SetUpdateConfig(string dataFolder, string configName, string json)
+        {
+            var file = Path.Combine(dataFolder, "persistent", "archive", "1.0.0", "updateconfig.bytes");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.AppendAllText(file, "#" + configName + "\n" + json + "\n");
+        }
+
+        /// <summary>The built-in config file of src/Resources/Configs.</summary>
+        public static string BuiltInConfig(string configName)
+        {
+            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                var file = Path.Combine(dir.FullName, "src", "Resources", "Configs", configName + ".json");
+                if (File.Exists(file)) return File.ReadAllText(file);
+            }
+            throw new FileNotFoundException(configName);
+        }
+
         public static string Run(string dataFolder, params string[] commands)
         {
+            return RunWith(dataFolder, "", commands);
+        }
+
+        /// <summary>With Player options, e.g. "--set BallModel.IsAllNotHave=false" (the red-packet jobs).</summary>
+        public static string RunWith(string dataFolder, string options, params string[] commands)
+        {
             var player = Path.Combine(AppContext.BaseDirectory, "Player.dll");
-            var info = new ProcessStartInfo("dotnet", "\"" + player + "\" --data \"" + dataFolder + "\"")
+            var info = new ProcessStartInfo("dotnet", "\"" + player + "\" --data \"" + dataFolder + "\" " + options)
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

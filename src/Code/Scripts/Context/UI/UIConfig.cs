@@ -198,6 +198,7 @@ namespace com.bribevex.Context.UI
             ServerGift,                     // 新功能上线礼包
             MoneyMain,                      // 狂摇筹码
             EditorBuilder,                  // 打包界面
+            Dividend, AdScrp, DividendScrp, GetXingScrp, // 分红
         }
 
         public enum OpenType
@@ -320,6 +321,10 @@ namespace com.bribevex.Context.UI
                 Name.MoneyMain,
                 new KeyValuePair<Type, GameObject>( typeof(Game.Activity.MoneyMainUIView), null)
             },
+            { Name.Dividend, new KeyValuePair<Type, GameObject>(typeof(com.bribevex.Activity.DividendUIView), null) },
+            { Name.AdScrp, new KeyValuePair<Type, GameObject>(typeof(com.bribevex.Activity.AdScrpUIView), null) },
+            { Name.DividendScrp, new KeyValuePair<Type, GameObject>(typeof(com.bribevex.Activity.DividendScrpUIView), null) },
+            { Name.GetXingScrp, new KeyValuePair<Type, GameObject>(typeof(com.bribevex.Activity.GetXingScrpUIView), null) },
         };
 
         static IDictionary<Type, Name> _typeNameDict = null;
