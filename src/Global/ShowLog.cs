@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 日志显示: 开启时收集最近的日志行
+/// 日志显示: 开启时收集并在屏幕上显示最近的日志行
 /// </summary>
 public class ShowLog : MonoBehaviour
 {
     private const int MaxLines = 20;
 
-    public readonly List<string> Lines = new List<string>();
+    private readonly List<string> _lines = new List<string>();
 
     void OnEnable()
     {
@@ -22,10 +22,15 @@ public class ShowLog : MonoBehaviour
 
     private void OnLog(string condition, string stackTrace, LogType type)
     {
-        Lines.Add("[" + type + "] " + condition);
-        if (Lines.Count > MaxLines)
+        _lines.Add("[" + type + "] " + condition);
+        if (_lines.Count > MaxLines)
         {
-            Lines.RemoveAt(0);
+            _lines.RemoveAt(0);
         }
+    }
+
+    void OnGUI()
+    {
+        GUI.Label(new Rect(10, 40, Screen.width - 20, Screen.height / 2f), string.Join("\n", _lines));
     }
 }

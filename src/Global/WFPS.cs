@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 帧率统计: 每半秒更新一次FPS
+/// 帧率统计: 每半秒更新一次FPS, 显示在屏幕左上角
 /// </summary>
 public class WFPS : MonoBehaviour
 {
@@ -27,5 +27,10 @@ public class WFPS : MonoBehaviour
             _frames = 0;
             _time = 0;
         }
+    }
+
+    void OnGUI()
+    {
+        GUI.Label(new Rect(10, 10, 200, 30), "FPS: " + FPS.ToString("F1"));
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player (not Unity API): builds the start scene, runs frames in game time and reads typed
-// commands (wait, click, drag, contact, key, screen, quit) that stand in for time, touch, physics, keys and the renderer.
+// commands (wait, click, drag, tap, contact, key, screen, quit) that stand in for time, touch, physics, keys and the renderer.
 using System;
 using System.Globalization;
 using System.IO;
@@ -89,6 +89,13 @@ namespace Player
                         return true;
                     }
                     break;
+                case "tap":
+                    if (parts.Length == 2 && int.TryParse(parts[1], out var fingers) && fingers > 0)
+                    {
+                        Tap(fingers);
+                        return true;
+                    }
+                    break;
                 case "contact":
                     if (parts.Length == 3)
                     {
@@ -169,6 +176,16 @@ namespace Player
                 Engine.Step();
             }
             Engine.SetMouse(to, false);
+            Engine.Step();
+        }
+
+        // A tap of `fingers` fingers at the screen centre: touch for a frame, lift for a frame.
+        static void Tap(int fingers)
+        {
+            var centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            Engine.SetMouse(centre, true, fingers);
+            Engine.Step();
+            Engine.SetMouse(centre, false, fingers);
             Engine.Step();
         }
 

@@ -139,6 +139,7 @@ namespace Player
                 if (root.name == "UIRoot" || root.name == TableName || root.GetComponentInChildren<Canvas>(true) != null)
                     PrintTree(output, root, 0);
             }
+            foreach (var label in Engine.GUILabels) output.WriteLine("[GUI] " + label.Replace("\n", "\\n"));
         }
 
         static void PrintTree(TextWriter output, GameObject go, int depth)

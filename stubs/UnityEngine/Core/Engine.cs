@@ -33,6 +33,8 @@ namespace UnityEngine.StandIn
             Broadcast("Update");
             ResumeCoroutines();
             Broadcast("LateUpdate");
+            GUI.s_Labels.Clear();
+            Broadcast("OnGUI");
             ProcessDestroys();
             Input.EndFrame();
         }
@@ -42,6 +44,9 @@ namespace UnityEngine.StandIn
             double end = Time.s_UnscaledTime + seconds;
             do Step(); while (Time.s_UnscaledTime + 1e-6 < end && !Host.QuitRequested);
         }
+
+        // What the immediate-mode GUI (OnGUI) drew in the last frame.
+        public static IEnumerable<string> GUILabels => GUI.s_Labels;
 
         public static void SendApplicationQuit() => SendMessageToAll("OnApplicationQuit");
 
@@ -62,7 +67,7 @@ namespace UnityEngine.StandIn
         public static bool IsDestroyed(Object o) => !ReferenceEquals(o, null) && o.m_Destroyed;
 
         // ---------- input feeding ----------
-        public static void SetMouse(Vector3 position, bool pressed) => Input.Feed(position, pressed);
+        public static void SetMouse(Vector3 position, bool pressed, int fingers = 1) => Input.Feed(position, pressed, fingers);
         public static void PressKey(KeyCode key) => Input.FeedKey(key);
 
         // ---------- scene bookkeeping ----------

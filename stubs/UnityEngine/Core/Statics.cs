@@ -46,10 +46,12 @@ namespace UnityEngine
     public static class Input
     {
         static bool s_Mouse, s_MouseDown, s_MouseUp;
+        static int s_Fingers = 1;
         static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; private set; }
-        public static int touchCount => s_Mouse ? 1 : 0;
+        // A touch that ends this frame still counts (its phase is Ended), as on a device.
+        public static int touchCount => s_Mouse || s_MouseUp ? s_Fingers : 0;
         public static bool GetMouseButton(int button) => button == 0 && s_Mouse;
         public static bool GetMouseButtonDown(int button) => button == 0 && s_MouseDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && s_MouseUp;
@@ -58,9 +60,10 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
         public static bool anyKeyDown => s_Down.Count > 0 || s_MouseDown;
 
-        internal static void Feed(Vector3 position, bool pressed)
+        internal static void Feed(Vector3 position, bool pressed, int fingers)
         {
             mousePosition = position;
+            s_Fingers = fingers;
             if (pressed && !s_Mouse) s_MouseDown = true;
             if (!pressed && s_Mouse) s_MouseUp = true;
             s_Mouse = pressed;
@@ -86,5 +89,16 @@ namespace UnityEngine
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Home = 278, End, Menu = 319,
         Mouse0 = 323, Mouse1, Mouse2
+    }
+}
+
+namespace UnityEngine
+{
+    // Unity's immediate-mode GUI, drawn by the engine's OnGUI pass: the labels of the last frame, for the renderer.
+    public static class GUI
+    {
+        internal static readonly System.Collections.Generic.List<string> s_Labels = new System.Collections.Generic.List<string>();
+
+        public static void Label(Rect position, string text) => s_Labels.Add(text);
     }
 }

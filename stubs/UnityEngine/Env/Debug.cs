@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         [ThreadStatic] static bool s_Raising;
 
-        public static bool isDebugBuild => true;
+        public static bool isDebugBuild => false;
 
         public static void Log(object message) { Write(LogType.Log, message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }

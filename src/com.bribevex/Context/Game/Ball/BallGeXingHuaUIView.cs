@@ -18,6 +18,9 @@ namespace com.bribevex.Context.Game.Ball
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
+            //注入时界面尚未激活, 找不到列表内容节点; 显示后再找一次
+            BallScrollView.OnRegister();
+            TableIconScrollView.OnRegister();
             BallScrollView.Init(this);
             TableIconScrollView.Init(this);
         }

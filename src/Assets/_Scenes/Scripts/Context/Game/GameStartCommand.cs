@@ -64,8 +64,6 @@ namespace com.bribevex.Context.Game
             ContextRoot<GameRoot, GameContext>.Instance.WhenAppInactive += Singleton<GuangBoModel>.Instance.StopGuangBo;
             ContextRoot<GameRoot, GameContext>.Instance.WhenAppActive += Singleton<GuangBoModel>.Instance.PlayGuangBo;
 
-            Singleton<CommonManager>.Instance.HttpManager.UploadLogFiles();
-
             yield return InitLoginAsync();
         }
 

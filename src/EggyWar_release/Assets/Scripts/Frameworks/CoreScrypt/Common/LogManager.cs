@@ -705,7 +705,7 @@ namespace com.bribevex.Common
                         var fileInfo = new FileInfo(_logFilePath[(int)type]);
                         if (fileInfo.Length > 1024 * 1024) // 1M
                         {
-                            FileMove(_logFilePath[(int)type], Path.ChangeExtension(string.Format("{0}_{1}", Path.ChangeExtension(_logFilePath[(int)type], ""), _logFileCount[(int)type]++), "log"));
+                            FileMove(_logFilePath[(int)type], Path.ChangeExtension(string.Format("{0}_{1}", Path.ChangeExtension(_logFilePath[(int)type], null), _logFileCount[(int)type]++), "log"));
                         }
                         break;
                 }
@@ -745,7 +745,19 @@ namespace com.bribevex.Common
 
         private string MergeAllLogFileIntoOne(string filePath)
         {
-            return string.Empty;
+            if (!Directory.Exists(filePath))
+            {
+                return string.Empty;
+            }
+            using (var mergeFile = GetTempFile())
+            {
+                foreach (var file in Directory.GetFiles(filePath))
+                {
+                    var bytes = File.ReadAllBytes(file);
+                    mergeFile.Write(bytes, 0, bytes.Length);
+                }
+                return mergeFile.Name;
+            }
         }
 
         private void DirectoryCreate(string dirName)

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using com.bribevex.Common;
+using DataPacker;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>D1 tables and D2 texts: the data layer loaded as CommonManager.InitAsync loads it at start.</summary>
+    public class DataTests
+    {
+        private static void LoadData()
+        {
+            if (ManagerMediator.DataManager.IsRegisterComplete) return;
+            Host.DataFolder = PlayerRun.NewDataFolder();
+            var done = false;
+            ContextEntranceUtils.StaticStartCoroutine(Load(() => done = true));
+            for (int frame = 0; frame < 100 && !done; frame++) Engine.Step();
+            Assert.True(done);
+        }
+
+        private static System.Collections.IEnumerator Load(Action done)
+        {
+            yield return Singleton<CommonManager>.Instance.InitAsync();
+            done();
+        }
+
+        [Fact]
+        public void TablesLoadFromTheBundleWithLookupsAndPostImportLists()
+        {
+            LoadData();
+            var data = ManagerMediator.DataManager;
+            Assert.Equal(5, data.GetTableData<TableTemplateRedPacketLevel>(2).Level);
+            Assert.Null(data.GetTableData<TableTemplateRedPacketLevel>(99));
+            Assert.Equal(4, data.GetTableRowCount<TableTemplateRedPacketLevel>());
+            Assert.Equal(20, data.GetTableLastData<TableTemplateRedPacketLevel>().Level);
+            Assert.Equal(new[] { 2, 5, 10, 20 }, TableTemplateRedPacketLevel.RedPacketLevelList);
+            Assert.True(ManagerMediator.ConfigManager.IdiomConstantsConfig.BallLevelEXPBase > 0);
+            Assert.NotNull(ConfigManager.AppInfoConfig.GetAppByBundleID(Application.identifier));
+        }
+
+        [Fact]
+        public void ARowWithAWrongCellCountIsLoggedAndSkipped()
+        {
+            LoadData();
+            var errors = new List<string>();
+            Application.LogCallback onLog = (condition, stack, type) => { if (type == LogType.Error) errors.Add(condition); };
+            Application.logMessageReceived += onLog;
+            var tables = new Dictionary<Type, IDictionary<int, IData>>();
+            try
+            {
+                var bundle = "#ball_level\n1\t10\n2\t20\t99\n3\t30\n";
+                TableLoader.LoadTables(new TableUnPacker(Encoding.UTF8.GetBytes(bundle)), tables);
+            }
+            finally
+            {
+                Application.logMessageReceived -= onLog;
+            }
+            var table = tables[typeof(TableTemplateBallLevel)];
+            Assert.Equal(new[] { 1, 3 }, table.Keys);
+            Assert.Equal(30, ((TableTemplateBallLevel)table[3]).BallExp);
+            Assert.NotEmpty(errors);
+        }
+
+        [Fact]
+        public void TextDictFormatsOnlyWhenGivenArguments()
+        {
+            LoadData();
+            Assert.Equal("当前余额：1.5元", ManagerMediator.TextDict.GetString(TextDictType.CurMoney, 1.5));
+            Assert.Equal("观看视频({0}/{1})", ManagerMediator.TextDict.GetString(TextDictType.WatchVideoNumberButton));
+        }
+    }
+}
