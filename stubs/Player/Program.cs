@@ -1,8 +1,10 @@
 // Stand-in for the Unity player (not Unity API): builds the start scene, runs frames in game time and reads typed
-// commands (wait, click, drag, tap, contact, key, screen, quit) that stand in for time, touch, physics, keys and the renderer.
+// commands (wait, click, type, drag, tap, contact, key, animevent, pause, resume, open, screen, quit) that stand in for time, touch, physics, keys and the renderer.
 using System;
 using System.Globalization;
 using System.IO;
+using com.bribevex.Common;
+using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.StandIn;
@@ -86,6 +88,46 @@ namespace Player
                         && TryFloat(parts[3], out var x2) && TryFloat(parts[4], out var y2))
                     {
                         Drag(new Vector3(x1, y1, 0f), new Vector3(x2, y2, 0f));
+                        return true;
+                    }
+                    break;
+                case "type":
+                    if (rest.Length > 0)
+                    {
+                        int space = rest.IndexOf(' ');
+                        var field = Scene.Find(space < 0 ? rest : rest.Substring(0, space))?.GetComponent<InputField>();
+                        if (field == null) output.WriteLine("no such input field: " + rest);
+                        else field.text = space < 0 ? "" : rest.Substring(space + 1);
+                        Engine.Step();
+                        return true;
+                    }
+                    break;
+                case "open":
+                    if (parts.Length == 2 && Enum.TryParse(parts[1], out UIDefine.Name uiName))
+                    {
+                        Guard(() => Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = uiName }));
+                        Engine.Step();
+                        return true;
+                    }
+                    break;
+                case "animevent":
+                    if (parts.Length == 3)
+                    {
+                        var target = Scene.Find(parts[1]);
+                        if (target == null) output.WriteLine("no such object: " + parts[1]);
+                        else Engine.SendMessage(target, parts[2], null);
+                        Engine.Step();
+                        return true;
+                    }
+                    break;
+                case "pause":
+                case "resume":
+                    if (parts.Length == 1)
+                    {
+                        bool pause = parts[0] == "pause";
+                        Engine.SendMessageToAll(pause ? "OnApplicationFocus" : "OnApplicationPause", !pause);
+                        Engine.SendMessageToAll(pause ? "OnApplicationPause" : "OnApplicationFocus", pause);
+                        Engine.Step();
                         return true;
                     }
                     break;

@@ -9,8 +9,8 @@ namespace Server
     {
         // red packets a player can get a day, and the amount range of one (fen)
         public const int RedPacketsPerDay = 20;
-        public const int MinAmount = 10;
-        public const int MaxAmount = 100;
+        public const int MinAmount = 50;
+        public const int MaxAmount = 150;
 
         public static string Answer(State state, string action, JsonElement request)
         {

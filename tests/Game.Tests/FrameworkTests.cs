@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using com.bribevex.Common;
 using UnityEngine;
@@ -62,6 +63,63 @@ namespace Game.Tests
             }
             Assert.Contains(logs, l => l.Contains("UIFX_Star") && l.Contains("个数[ 2 ]") && l.Contains("粒子数[ 20 ]"));
             Assert.Contains(logs, l => l.Contains("当前帧粒子数：20"));
+        }
+    
+        /// <summary>F5: the clock CommonManager ticks each frame (GameRoot.UpdateEvent) drives delayed and looping tasks and the
+        /// midnight observers.</summary>
+        [Fact]
+        public void TasksAndMidnightObserversRunOnGameTime()
+        {
+            var time = ManagerMediator.SystemTimeManager;
+            time.ServerTime = time.GetStartTimeOfThisDay(time.ServerTime) + 86400000L - 1500;
+            int delayed = 0, looped = 0, midnight = 0;
+            ManagerMediator.TaskQueueManager.DelayAction(() => delayed++, 1f);
+            ManagerMediator.TaskQueueManager.LoopAction(() => looped++, 0.5f, true, "F5Loop");
+            ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() => midnight++);
+            void Run(float seconds)
+            {
+                for (float t = 0; t < seconds; t += 0.1f) Singleton<CommonManager>.Instance.Tick(0.1f);
+            }
+
+            Run(0.9f);
+            Assert.Equal((0, 0), (delayed, midnight));
+            Run(0.8f);
+            Assert.Equal((1, 1), (delayed, midnight));
+            Assert.False(time.IsToday(time.GetStartTimeOfThisDay(time.ServerTime) - 1));
+            ManagerMediator.TaskQueueManager.StopGroup("F5Loop");
+            var loops = looped;
+            Run(3f);
+            Assert.InRange(loops, 2, 4);
+            Assert.Equal((1, 1, loops), (delayed, midnight, looped));
+        }
+    
+        /// <summary>F3: a start compresses the logs of the run before and uploads them when the setting says so.</summary>
+        [Fact]
+        public void LogsAreWrittenCompressedAndUploadedWhenTheSettingSaysSo()
+        {
+            var uploads = PlayerRun.NewDataFolder();
+            using (var server = new ServerRun("--uploads", uploads))
+            {
+                var data = server.NewDataFolder();
+                PlayerRun.Run(data, "wait 1");
+                var logs = Path.Combine(data, "persistent", "log");
+                Assert.Contains(Path.Combine(logs, "Log.log"), Directory.GetFiles(logs));
+                var sent = Directory.GetFiles(uploads).Length;
+
+                PlayerRun.Run(data, "wait 1");
+                Assert.True(Directory.GetFiles(uploads).Length > sent);
+                var upload = Directory.GetFiles(uploads).OrderBy(File.GetLastWriteTimeUtc).Last();
+                Assert.EndsWith(".log.lzma", upload);
+                Assert.Empty(Directory.GetFiles(Path.Combine(data, "persistent", "logzip")));
+
+                var off = server.NewDataFolder();
+                File.WriteAllText(Path.Combine(off, "playerprefs.json"),
+                    "{\"Strings\": {\"SystemSetting\": \"{\\\"IsUploadLogFiles\\\": false}\"}}");
+                sent = Directory.GetFiles(uploads).Length;
+                PlayerRun.Run(off, "wait 1");
+                PlayerRun.Run(off, "wait 1");
+                Assert.Equal(sent, Directory.GetFiles(uploads).Length);
+            }
         }
     }
 }

@@ -16,7 +16,7 @@ namespace UnityEngine
         public static string streamingAssetsPath => Folder("streaming");
         public static string identifier => Host.Identifier;
         public static bool isPlaying => true;
-        public static bool isMobilePlatform => false;
+        public static bool isMobilePlatform => true; // the Player stands in for the game's phone player
         public static int targetFrameRate { get; set; } = -1;
 
         public static void Quit() { Host.QuitRequested = true; }

@@ -17,7 +17,8 @@ namespace UnityEngine
         public void Reset() { }
     }
 
-    // The request is finished (with a 10 s timeout) before the constructor returns, so runs repeat frame for frame.
+    // The request is made (with a 10 s timeout) in the constructor and reported done from the next frame on, as in
+    // Unity a WWW is never done in the frame it is created; so runs repeat frame for frame.
     public class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
@@ -27,6 +28,8 @@ namespace UnityEngine
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers = null)
             : this(url, RawContent(postData, headers), headers) { }
+
+        readonly int m_DoneFrame = Time.frameCount + 1;
 
         WWW(string url, HttpContent content, Dictionary<string, string> headers)
         {
@@ -49,11 +52,11 @@ namespace UnityEngine
         }
 
         public string url { get; }
-        public bool isDone => true;
+        public bool isDone => Time.frameCount >= m_DoneFrame;
         public string error { get; }
         public byte[] bytes { get; } = new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
-        public override bool keepWaiting => false;
+        public override bool keepWaiting => !isDone;
 
         public void Dispose() { }
 

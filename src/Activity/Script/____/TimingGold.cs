@@ -20,11 +20,24 @@ public class TimingGold : MonoBehaviour
         button.onClick.AddListener(ClaimClick);
         localModel = Singleton<ImportedActivityModel>.Instance;
         timingGoldData = localModel.localActivityData.timingGoldData;
+        if (!ManagerMediator.SystemTimeManager.IsToday(timingGoldData.lastClaimTime))
+        {
+            timingGoldData.dailyCount = 0;
+        }
         RefreshUI();
     }
 
     private void Update()
     {
+        // 冷却: 上次领取后 TIMING_GOLD_TIME 秒可再领
+        long passed = (ManagerMediator.SystemTimeManager.ServerTime - timingGoldData.lastClaimTime) / 1000;
+        timingGoldData.coolDownTime = System.Math.Max(0, ImportedActivityModel.TIMING_GOLD_TIME - passed);
+        bool wasReceivable = timingGoldData.canReceive;
+        timingGoldData.canReceive = timingGoldData.coolDownTime == 0;
+        if (!timingGoldData.canReceive || !wasReceivable)
+        {
+            RefreshUI();
+        }
     }
     
     private void ClaimClick()
@@ -39,6 +52,16 @@ public class TimingGold : MonoBehaviour
         {
             if (timingGoldData.canReceive)
             {
+                timingGoldData.dailyCount++;
+                timingGoldData.lastClaimTime = ManagerMediator.SystemTimeManager.ServerTime;
+                timingGoldData.canReceive = false;
+                localModel.localActivityData.timingGoldData = timingGoldData;
+                localModel.SaveData();
+                Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam
+                {
+                    UIName = UIDefine.Name.BallGetSomethingSuccess,
+                    ShowParams = new object[] { ItemType.GOLD, (float)ImportedActivityModel.TIMING_GOLD_COINS_NUM }
+                });
                 RefreshUI();
             }
             else

@@ -41,6 +41,10 @@ namespace com.bribevex.Activity
                         if (isOK)
                         {
                             recordElementView = resultObject as GameObject;
+                            for (int i = 0; i < RecordContent.childCount; i++)
+                            {
+                                GameObject.Destroy(RecordContent.GetChild(i).gameObject);
+                            }
                             if (Common.Singleton<ImportedActivityModel>.Instance.serverActivityData.AwardRecordWraps.Count == 0)
                             {
                                 GameObjectHelper.SetActiveSilent(NoRecord, true);

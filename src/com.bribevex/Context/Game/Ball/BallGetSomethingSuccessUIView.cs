@@ -20,6 +20,11 @@ namespace com.bribevex.Context.Game.Ball
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
+            //第一次创建时还没有打开参数, 打开时会再调一次
+            if (null == ShowParams)
+            {
+                return;
+            }
             int itemId = ShowParams.GetParam(0, 0);
             float count = ShowParams.GetParam(1, 0f);
             var item = ManagerMediator.DataManager.GetTableData<TableTemplateItem>(itemId);

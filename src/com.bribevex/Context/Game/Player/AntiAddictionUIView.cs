@@ -17,7 +17,10 @@ namespace com.bribevex.Context.Game.Player
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
-            Content.text = ShowParams.GetParam(0, Content.text);
+            if (ShowParams != null)
+            {
+                Content.text = ShowParams.GetParam(0, Content.text);
+            }
         }
     }
 }

@@ -27,6 +27,8 @@ namespace com.bribevex.Activity
         public static int EVERYDAY_VIDEO_RECEIVE_RED_PACKET_FREE_NUM => ManagerMediator.ConfigManager.GameConstantsConfig.EVERYDAY_VIDEO_RECEIVE_RED_PACKET_FREE_NUM;
         public static int EVERYDAY_VIDEO_RECEIVE_RED_PACKET_TIME => ManagerMediator.ConfigManager.GameConstantsConfig.EVERYDAY_VIDEO_RECEIVE_RED_PACKET_TIME;
         public static int EVERYDAY_GET_GOLD_COINS_NUM => 20;
+        public static int TIMING_GOLD_TIME => 300;
+        public static int TIMING_GOLD_COINS_NUM => 100;
         public static int KAI_FU_HAO_LI_ACTIVITY_TIME => 7;
         public static int CHOU_JIANG_KAI_JIANG_TIME => 18;
         public static int CHOU_JIANG_ACTIVITY_TIME => 15;

@@ -679,7 +679,7 @@ public class Game3DControl : MonoBehaviour
         {
             BallModel.Instance.BallDatas = new List<BallData>();
         }
-        while (BallModel.Instance.BallDatas.Count > ballContainer.transform.childCount - 1)
+        while (BallModel.Instance.BallDatas.Count > 0)
         {
             BallModel.Instance.BallDatas.Remove(BallModel.Instance.BallDatas[0]);
         }

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using com.bribevex.Common;
+using com.bribevex.Context.UI;
+using com.bribevex.SDK.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The UI system (issue 6): jobs U1–U4 from the Player start, and the UI rules they rest on.</summary>
+    public class UiTests
+    {
+        // U1: Login (full screen) → Start → BallMain (full screen) replaces it; HUD Setting opens a pop-up one sorting
+        // layer above the HUD; its Close closes it and the HUD stays.
+        [Fact]
+        public void ScreensOpenAsFullScreenOrPopUpAndClose()
+        {
+            var screens = Screens(PlayerRun.Run(PlayerRun.NewDataFolder(),
+                "wait 3", "screen", "click Start", "wait 3", "screen", "click Setting", "screen", "click Setting/Close", "wait 1", "screen"));
+
+            Assert.Equal(4, screens.Count);
+            Assert.Contains("GameRoot/LoginRoot/Default(Clone)/Login/Panel/Start", screens[0]);
+            Assert.DoesNotContain(screens[1], p => p.Contains("/Login/"));
+            Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[1]);
+            Assert.Contains("GameRoot/BallRoot/DefaultPlus1(Clone)/Setting/Close", screens[2]);
+            Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[2]);
+            Assert.DoesNotContain(screens[3], p => p.Contains("/Setting/"));
+            Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[3]);
+        }
+
+        // U2: with the red packets on and no server, the second failed red-packet request opens the table's Reconnect
+        // box; Confirm runs its action (the request is sent again), Cancel closes the box.
+        [Fact]
+        public void MessageBoxShowsTableTextsAndRunsItsActions()
+        {
+            var output = PlayerRun.RunWith(PlayerRun.NewDataFolder(), "--set BallModel.IsAllNotHave=false",
+                "wait 3", "screen", "click MessageBox1/Panel/Confirm", "wait 1", "click MessageBox1/Panel/Cancel", "wait 1", "screen");
+            var screens = Screens(output);
+
+            Assert.Equal(2, screens.Count);
+            const string box = "UIRoot/UITop(Clone)/MessageBox1/Panel/";
+            Assert.Contains(box + "Title/Text \"提示\"", screens[0]);
+            Assert.Contains(box + "Content \"当前无法联机，请稍后重试\"", screens[0]);
+            Assert.Contains(box + "Confirm/Text \"重试\"", screens[0]);
+            Assert.Contains(box + "Cancel/Text \"取消\"", screens[0]);
+            Assert.Equal(3, Count(output, "action=redPackInfo"));
+            Assert.DoesNotContain(screens[1], p => p.Contains("/MessageBox1/"));
+        }
+
+        // U3: the HUD's red-packet button without a passed level prompts its text, which goes after its time.
+        [Fact]
+        public void PromptShowsItsTextAndGoes()
+        {
+            var screens = Screens(PlayerRun.Run(PlayerRun.NewDataFolder(),
+                "wait 3", "click Start", "wait 3", "click GetRedPacket", "screen", "wait 2", "screen"));
+
+            Assert.Equal(2, screens.Count);
+            Assert.Contains("UIRoot/Prompt/Text \"通关后即可领取红包\"", screens[0]);
+            Assert.DoesNotContain(screens[1], p => p.Contains("/Prompt"));
+        }
+
+        // U4 rests on the red-point tree: a shown child shows its parents; a parent is cleared only when none of its
+        // children is shown any more; Clear hides all.
+        [Fact]
+        public void RedPointShowsUpTheTreeAndClearsFromTheChildren()
+        {
+            var points = UIRedPointManager.Instance;
+            const int parent = 960001, child1 = 960002, child2 = 960003;
+            points.InitRedPoint(parent, child1, 0);
+            points.InitRedPoint(parent, child2, 0);
+            points.InitRedPoint(child1, 0, parent);
+            points.InitRedPoint(child2, 0, parent);
+
+            points.SetRedPoint(child1, true);
+            points.SetRedPoint(child2, true);
+            Assert.True(points.GetShowOrHideRedPointByRedId(parent));
+            points.SetRedPoint(child1, false);
+            Assert.True(points.GetShowOrHideRedPointByRedId(parent));
+            points.SetRedPoint(child2, false);
+            Assert.False(points.GetShowOrHideRedPointByRedId(parent));
+
+            points.SetRedPoint(child2, true);
+            points.Clear();
+            Assert.False(points.GetShowOrHideRedPointByRedId(parent));
+            Assert.False(points.GetShowOrHideRedPointByRedId(child2));
+        }
+
+        // Auto-injection on the real layout: a field without a path takes its field name ("Quit"), a "name?" array
+        // takes name0, name1, ...; a listener's click reaches the view's click signal.
+        [Fact]
+        public void AutoInjectionFollowsFieldNamesAndNumberedPaths()
+        {
+            var box = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/UIs/MessageTextBox"));
+            var view = box.AddComponent<MessageTextBoxUIView>();
+            EventTriggerListener clicked = null;
+            view.OnClickSignal.AddListener(listener => clicked = listener);
+
+            Singleton<AutoUIInjectFactory>.Instance.GetUIInject(view);
+
+            Assert.Same(box.transform.Find("Quit").gameObject, view.Quit.gameObject);
+            Assert.Equal(new[] { "WarningTipText0", "WarningTipText1" }, view.WarningTipTexts.Select(t => t.name));
+            view.Quit.OnClickDelegate(view.Quit.gameObject, null);
+            Assert.Same(view.Quit, clicked);
+        }
+
+        // The `screen` prints of a Player run: each as the list of its objects' paths, with what they show.
+        static List<List<string>> Screens(string output)
+        {
+            var screens = new List<List<string>>();
+            var lines = output.Replace("\r", "").Split('\n');
+            List<string> screen = null;
+            var stack = new List<string>();
+            for (int i = 0; i < lines.Length; i++)
+            {
+                var line = lines[i];
+                if (line == "UIRoot" && i + 1 < lines.Length && lines[i + 1] == "  UICanvas")
+                {
+                    screens.Add(screen = new List<string>());
+                    stack.Clear();
+                }
+                else if (screen == null || line.Length == 0 || line.StartsWith("[") || (!line.StartsWith(" ") && line.Contains(" ")))
+                {
+                    screen = null;
+                    continue;
+                }
+                int depth = (line.Length - line.TrimStart(' ').Length) / 2;
+                var body = line.Trim();
+                int shows = body.IndexOfAny(new[] { '"', '[' });
+                var name = shows > 0 ? body.Substring(0, shows - 1) : body;
+                stack.RemoveRange(depth, stack.Count - depth);
+                stack.Add(name);
+                screen.Add(string.Join("/", stack) + (shows > 0 ? body.Substring(shows - 1) : ""));
+            }
+            return screens;
+        }
+
+        static int Count(string text, string part)
+        {
+            int count = 0;
+            for (int i = text.IndexOf(part, StringComparison.Ordinal); i >= 0; i = text.IndexOf(part, i + 1, StringComparison.Ordinal)) count++;
+            return count;
+        }
+    }
+}
