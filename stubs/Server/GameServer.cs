@@ -1,6 +1,7 @@
 // Stand-in for the game server (not project code): the messages of ChipHandleMessage and MessageManager
-// (PHONE_INIT, PHONE_SIGN, PHONE_DRAW, BEGINNER_DRAW_INFO, BEGINNER_DRAW, BEGINNER_DRAW_RECORD), per player (the id).
+// (PHONE_INIT, PHONE_SIGN, PHONE_DRAW, BEGINNER_DRAW_INFO, BEGINNER_DRAW, BEGINNER_DRAW_RECORD, DAILY_BONUS), per player (the id).
 // A refused request answers errorCode (a row of the wrong_text_dict table: 2 bad request, 3 no chances left today).
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 
@@ -106,6 +107,21 @@ namespace Server
                         errorCode = 0, playerId = player.Number,
                         records = player.AwardRecords.Select(r => new { r.taskId, r.noticeTime }).ToArray()
                     });
+                // the dividend from the red packets gained (yuan): the player's yesterday / ever, everybody's today; the players
+                // (first seen today, not gained today) and the first three as the rank_list rows 1..3
+                case "DAILY_BONUS":
+                {
+                    var players = state.Players.OrderBy(p => p.Number).ToList();
+                    return RedPackServer.Json(new
+                    {
+                        errorCode = 0, playerId = player.Number, yesterdayBonus = player.Gained.GetValueOrDefault(now.Date.AddDays(-1)) / 100.0,
+                        historyBonus = player.Gained.Values.Sum() / 100.0, bonus = players.Sum(p => p.Gained.GetValueOrDefault(now.Date)) / 100.0,
+                        bonusPerson = players.Count, newPerson = players.Count(p => p.FirstDay == now.Date),
+                        waitPerson = players.Count(p => p.Gained.GetValueOrDefault(now.Date) == 0),
+                        bonusProgress = (player.GainDay == now.Date ? player.GainsToday : 0) * 100.0 / RedPackServer.RedPacketsPerDay,
+                        newRankList = players.Take(3).Select(p => new { id = p.Number, createDay = (now.Date - p.FirstDay).Days + 1 }).ToArray()
+                    });
+                }
             }
             return null;
         }

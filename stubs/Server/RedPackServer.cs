@@ -1,6 +1,7 @@
 // Stand-in for the red-packet server (not project code): the actions of RedPacketManager (redPackInfo, redPackRand,
 // redPackGain, redPackDraw, redPackDrawRecord); amounts in fen, per player (the request's id).
 using System;
+using System.Collections.Generic;
 using System.Text.Json;
 
 namespace Server
@@ -36,6 +37,7 @@ namespace Server
                         amount = player.Random.Next(MinAmount, MaxAmount + 1);
                         player.Balance += amount;
                         player.GainsToday++;
+                        player.Gained[today] = player.Gained.GetValueOrDefault(today) + amount;
                     }
                     player.RedPacketWaiting = false;
                     return Json(new { redPackExist = false, amount, redPackTotal = player.Balance });

@@ -1,4 +1,4 @@
-// Stand-in server state (not project code): the server clock, every player's balance, red packets, withdrawals,
+// Stand-in server state (not project code): the server clock, every player's balance, red packets (fen gained by day), withdrawals,
 // phone-chip activity and newcomer-award progress, kept in memory; log uploads kept in memory and in --uploads DIR.
 using System;
 using System.Collections.Generic;
@@ -43,6 +43,7 @@ namespace Server
         public bool RedPacketWaiting;
         public DateTime GainDay;
         public int GainsToday;
+        public readonly Dictionary<DateTime, int> Gained = new Dictionary<DateTime, int>();
         public readonly List<Withdrawal> Withdrawals = new List<Withdrawal>();
 
         // phone-chip activity
@@ -80,6 +81,8 @@ namespace Server
             _uploads = uploads;
             if (_uploads != null) Directory.CreateDirectory(_uploads);
         }
+
+        public IEnumerable<Player> Players => _players.Values;
 
         public Player PlayerOf(string id)
         {

@@ -288,16 +288,18 @@ namespace Game.Tests
             Assert.EndsWith("[Activity_Button_QianDao2]", screens[1].First(p => Regex.IsMatch(p, "/Days/DayButtonElementView\\(Clone\\) ")));
         }
 
-        // R9: each dividend screen opens by its name; their close / "got it" buttons close them; the dividend screen itself
-        // stays hidden until its data arrives.
+        // R9: each dividend screen opens by its name and their close / "got it" buttons close them; the dividend screen asks
+        // the server and shows its figures: after one red packet today, none yesterday, its amount ever and in today's
+        // dividend, 1 of the 20 packets a day done, one player and the one winner row.
         [Fact]
-        public void R9_TheDividendScreensOpenByNameAndTheirButtonsCloseThem()
+        public void R9_TheDividendScreenShowsTheServersFiguresAndTheOtherScreensCloseByTheirButtons()
         {
             string output;
             using (var server = new ServerRun())
             {
                 output = PlayerRun.RunWith(server.NewDataFolder(), FlagOff, Start.Concat(new[]
                 {
+                    "click RedPacketButtonElementView/GetAD/Icon", "click WaitOpen/Open", "wait 1", "click HaveOpen/Close",
                     "open Dividend", "open AdScrp", "open DividendScrp", "open GetXingScrp", "wait 0.5", "screen",
                     "click AdScrp/Panel/btnKnow", "click DividendScrp/Panel/Close", "click GetXingScrp/Panel/Close", "wait 0.5", "screen"
                 }).ToArray());
@@ -308,7 +310,14 @@ namespace Game.Tests
                 Assert.Contains(screens[0], p => p.EndsWith("/" + name + "/Panel/Close"));
                 Assert.DoesNotContain(screens[1], p => p.Contains("/" + name + "/"));
             }
-            Assert.DoesNotContain(screens[0], p => p.Contains("/Dividend/"));
+            var gained = (int.Parse(Regex.Match(output, "\"amount\":(\\d+),\"redPackTotal\"").Groups[1].Value) / 100.0).ToString("f2");
+            Assert.Equal("0.00元", Text(screens[0], "YDayIc/txYDayIc"));
+            Assert.Equal(gained + "元", Text(screens[0], "HstyIc/txHstyIc"));
+            Assert.Equal(gained, Text(screens[0], "DividendIc/txDividendIc"));
+            Assert.Equal("1", Text(screens[0], "XinDividend/txTotalNum"));
+            Assert.Equal("5.00%", Text(screens[0], "Process/txProcess"));
+            Assert.Equal("幸运玩家A", Text(screens[0], "GetXingElementView (1)/txName"));
+            Assert.DoesNotContain(screens[0], p => p.Contains("GetXingElementView (2)"));
         }
 
         // R10: timed gold pays its gold, then counts down five minutes before it can be claimed again; daily gold vibrates.

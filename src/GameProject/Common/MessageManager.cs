@@ -65,6 +65,9 @@ public class MessageManager : MonoBehaviour
                 var recordMessage = JsonUtility.FromJson<GCNewerAwardRecord>(jsonText);
                 HandleMessage(recordMessage);
                 break;
+            case MessageType.DailyBonusMessage:
+                Singleton<com.bribevex.Context.Game.Activity.ActivitySignalManager>.Instance.ViewSignalManager.DividSetItemSignal.Dispatch(JsonUtility.FromJson<GCDailyBonus>(jsonText));
+                break;
             default:
                 break;
         }
@@ -87,6 +90,12 @@ public class MessageManager : MonoBehaviour
     public void SendNewerAwardRecordMsg()
     {
         var Message = new CGNewerAwardRecord();
+        Message.SendMessage(5000);
+    }
+
+    public void SendDailyBonusMsg()
+    {
+        var Message = new CGDailyBonus();
         Message.SendMessage(5000);
     }
 

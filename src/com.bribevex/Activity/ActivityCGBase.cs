@@ -67,4 +67,11 @@ namespace com.bribevex.Activity
         {
         }
     }
+
+    public class CGDailyBonus : ActivityCGBase
+    {
+        public CGDailyBonus() : base(MessageType.DailyBonusMessage)
+        {
+        }
+    }
 }

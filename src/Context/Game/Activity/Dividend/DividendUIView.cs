@@ -64,6 +64,7 @@ namespace com.bribevex.Activity
             base.InitAfterShow();
             gameObject.SetActiveSilent(false);
             Init();
+            if (IsActive) MessageManager.Instance?.SendDailyBonusMsg(); // once a show (StartView runs it before Show too); no game server while red packets are off
         }
         public void Init()
         {
