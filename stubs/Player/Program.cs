@@ -1,5 +1,5 @@
 // Stand-in for the Unity player (not Unity API): builds the start scene, runs frames in game time and reads typed
-// commands (wait, click, type, drag, tap, contact, key, animevent, pause, resume, open, screen, quit) that stand in for time, touch, physics, keys and the renderer.
+// commands (wait, click, type, drag, tap, contact, key, animevent, pause, resume, open, messagebox, screen, quit) that stand in for time, touch, physics, keys and the renderer.
 using System;
 using System.Globalization;
 using System.IO;
@@ -42,6 +42,9 @@ namespace Player
             {
                 Scene.BuildStartScene();
                 Engine.Step();
+                // as on a phone, the app that has started gets the focus and comes out of pause
+                Engine.SendMessageToAll("OnApplicationFocus", true);
+                Engine.SendMessageToAll("OnApplicationPause", false);
                 string line;
                 while (!Host.QuitRequested && (line = commands.ReadLine()) != null)
                 {
@@ -110,6 +113,14 @@ namespace Player
                         return true;
                     }
                     break;
+                case "messagebox":
+                    if (parts.Length == 2 && Enum.TryParse(parts[1], out MessageBoxDictType box))
+                    {
+                        Guard(() => Singleton<UISignalManager>.Instance.OpenMessageBoxSignal.Dispatch(new OpenMessageBoxCommand.CommandParam(box)));
+                        Engine.Step();
+                        return true;
+                    }
+                    break;
                 case "animevent":
                     if (parts.Length == 3)
                     {
@@ -125,8 +136,8 @@ namespace Player
                     if (parts.Length == 1)
                     {
                         bool pause = parts[0] == "pause";
-                        Engine.SendMessageToAll(pause ? "OnApplicationFocus" : "OnApplicationPause", !pause);
-                        Engine.SendMessageToAll(pause ? "OnApplicationPause" : "OnApplicationFocus", pause);
+                        Engine.SendMessageToAll("OnApplicationPause", pause);
+                        Engine.SendMessageToAll("OnApplicationFocus", !pause);
                         Engine.Step();
                         return true;
                     }

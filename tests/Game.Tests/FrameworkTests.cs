@@ -93,7 +93,8 @@ namespace Game.Tests
             Assert.Equal((1, 1, loops), (delayed, midnight, looped));
         }
     
-        /// <summary>F3: a start compresses the logs of the run before and uploads them when the setting says so.</summary>
+        /// <summary>F3: a start compresses the logs of the run before and uploads them when the setting says so; a log past
+        /// 1 MB is rotated.</summary>
         [Fact]
         public void LogsAreWrittenCompressedAndUploadedWhenTheSettingSaysSo()
         {
@@ -115,10 +116,15 @@ namespace Game.Tests
                 var off = server.NewDataFolder();
                 File.WriteAllText(Path.Combine(off, "playerprefs.json"),
                     "{\"Strings\": {\"SystemSetting\": \"{\\\"IsUploadLogFiles\\\": false}\"}}");
+                var offLogs = Path.Combine(off, "persistent", "log");
+                Directory.CreateDirectory(offLogs);
+                File.WriteAllText(Path.Combine(offLogs, "Log.log"), new string('x', 1024 * 1024));
                 sent = Directory.GetFiles(uploads).Length;
                 PlayerRun.Run(off, "wait 1");
                 PlayerRun.Run(off, "wait 1");
                 Assert.Equal(sent, Directory.GetFiles(uploads).Length);
+                Assert.True(new FileInfo(Path.Combine(offLogs, "Log_0.log")).Length > 1024 * 1024);
+                Assert.True(new FileInfo(Path.Combine(offLogs, "Log.log")).Length < 1024 * 1024);
             }
         }
     }

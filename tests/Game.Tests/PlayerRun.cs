@@ -10,9 +10,22 @@ namespace Game.Tests
     /// </summary>
     public static class PlayerRun
     {
+        // Every data folder of this test run lives below one folder that is removed when the run ends.
+        private static readonly string s_Root = CreateRoot();
+
+        private static string CreateRoot()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "bribevex-tests-" + Guid.NewGuid().ToString("N"));
+            AppDomain.CurrentDomain.ProcessExit += (sender, args) =>
+            {
+                try { Directory.Delete(root, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+            };
+            return root;
+        }
+
         public static string NewDataFolder()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "bribevex-test-" + Guid.NewGuid().ToString("N"));
+            var dir = Path.Combine(s_Root, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }

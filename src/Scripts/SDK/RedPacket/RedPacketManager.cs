@@ -825,6 +825,7 @@ namespace com.bribevex.SDK.RedPacket
         {
             cashLimit = cashLimit == 0 ? canGetCashLimit : cashLimit;
             getCashLimit = cashLimit;
+            cashMaxNumTexts[1].text = string.Format("提现金额：{0}元", cashLimit);
             if (playerMoney >= cashLimit)
             {
                 ShowFillInfo();

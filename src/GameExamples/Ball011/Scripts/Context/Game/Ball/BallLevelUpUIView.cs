@@ -9,6 +9,7 @@ using UnityEngine.UI;
 
 namespace com.bribevex.Context.Game.Ball
 {
+    using UI = com.bribevex.Context.UI;
     public class BallLevelUpUIView : BallBaseUIView
     {
         [AutoUIInject("Bg")]
@@ -116,7 +117,7 @@ namespace com.bribevex.Context.Game.Ball
                     Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(
                         new Context.UI.OpenUICommand.CommandParam()
                         {
-                            UIName = UIDefine.Name.BallTable,
+                            UIName = UI.UIDefine.Name.BallTable,
                             ShowParams = new object[] { Model.UnlockTable.IndexOf(Model.Level) }
                         });
                 }
