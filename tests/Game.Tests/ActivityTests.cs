@@ -69,7 +69,7 @@ namespace Game.Tests
         }
 
         // R1: the red-packet start-up asks the server (redPackInfo) and, once it answered, goes on to the phone init and the
-        // login; the HUD shows the balance the server keeps.
+        // login; the HUD shows the balance the server keeps and the first level packet's level.
         [Fact]
         public void R1_TheRedPacketStartUpReachesTheServerAndShowsItsBalance()
         {
@@ -79,6 +79,7 @@ namespace Game.Tests
                 var first = PlayerRun.RunWith(data, FlagOff, Start.Concat(new[] { "screen" }).ToArray());
                 Assert.True(first.IndexOf("收到服务器消息->redPackInfo") < first.IndexOf("收到服务器消息->PHONE_INIT"));
                 Assert.Equal("0元", Text(Screens(first).Last(), "BallMain/MyRed/Value"));
+                Assert.Equal("2关可领取", Text(Screens(first).Last(), "NoScale/LevelRedPacket/Tip"));
 
                 var id = Regex.Match(first, "\"id\":\"([^\"]+)\"").Groups[1].Value;
                 var gain = Post(server, "redPack.htm?action=redPackGain", "{\"id\":\"" + id + "\"}");
@@ -116,8 +117,8 @@ namespace Game.Tests
                 File.ReadAllText(Path.Combine(data, "playerprefs.json")));
         }
 
-        // R3: below the tier the tip shows; the form refuses an empty name and a 10-digit phone; a good form draws the tier
-        // from the balance and shows the order.
+        // R3: below the tier the tip shows; the form shows the chosen tier, refuses an empty name and a 10-digit phone; a
+        // good form draws that tier from the balance and shows the order.
         [Fact]
         public void R3_AWithdrawalIsRefusedBelowTheTierAndOnABadFormAndAGoodOneLowersTheBalance()
         {
@@ -148,6 +149,7 @@ namespace Game.Tests
             var before = int.Parse(Regex.Matches(output, "\"amount\":\\d+,\"redPackTotal\":(\\d+)").Last().Groups[1].Value);
             var draw = Regex.Match(output, "\"success\":true,\"orderId\":\"(\\d+)\",\"redPackTotal\":(\\d+)");
             Assert.Equal(before - 100, int.Parse(draw.Groups[2].Value));
+            Assert.Equal("提现金额：" + (before - int.Parse(draw.Groups[2].Value)) / 100 + "元", Text(screens[1], "FillInfo/Amount"));
             Assert.Equal("zs@example.com（已绑定）", Text(screens[3], "SubInfo/Account"));
             Assert.StartsWith(draw.Groups[1].Value.Substring(0, 8), Text(screens[3], "SubInfo/OrderId"));
             Assert.Equal("当前余额：" + Yuan(before - 100), Text(screens[3], "MoneyMain/Panel/CurMoney/Money"));
@@ -268,24 +270,37 @@ namespace Game.Tests
             Assert.Equal("12/10/2026 18:00:00", Text(screens[2], "NewerAwardRecordElementView(Clone)/Tip"));
         }
 
-        // R8: a locked day tab of the opening gift answers its tip, an open one is selected.
+        // R8: on the second day since the role was made (saved state) days 1 and 2 are open, day 2 selected; a locked day
+        // tab answers its tip, an open one becomes the selected one. The same saved role has received its last level packet
+        // (receievedLevelReward -1, as RedPacketManager saves it): the HUD's level-packet button is hidden.
         [Fact]
         public void R8_ALockedDayTabIsRefusedWithItsTipAndAnOpenOneSelects()
         {
             string output;
             using (var server = new ServerRun())
             {
-                output = PlayerRun.RunWith(server.NewDataFolder(), FlagOff, Start.Concat(new[]
+                var data = server.NewDataFolder();
+                var yesterday = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 86400000L;
+                var activities = "{\"dailyGoldData\":{},\"videoRedPacketData\":{},\"levelRedPacketData\":{\"receievedLevelReward\":-1},"
+                    + "\"timingGoldData\":{},\"serverGiftState\":{\"createTime\":" + yesterday + "},\"redPacketSignData\":{}}";
+                File.WriteAllText(Path.Combine(data, "playerprefs.json"), System.Text.Json.JsonSerializer.Serialize(new
                 {
-                    "open ServerGift", "wait 1", "click DayButtonElementView(Clone)#3", "wait 0.2", "screen", "click DayButtonElementView(Clone)#1", "screen"
+                    Strings = new Dictionary<string, string> { ["GameDetailSaveFile"] = "{}", ["ActivityLocalSaveFile"] = activities },
+                }));
+                output = PlayerRun.RunWith(data, FlagOff, Start.Concat(new[]
+                {
+                    "screen", "open ServerGift", "wait 1", "click DayButtonElementView(Clone)#3", "wait 0.2", "screen",
+                    "click DayButtonElementView(Clone)#1", "screen"
                 }).ToArray());
             }
             var screens = Screens(output);
-            var tabs = screens[0].Where(p => Regex.IsMatch(p, "/Days/DayButtonElementView\\(Clone\\) ")).ToList();
+            Assert.Contains(screens[0], p => p.EndsWith("BallMain/Panel/NoScale/TimingGold"));
+            Assert.DoesNotContain(screens[0], p => p.Contains("LevelRedPacket"));
+            var tabs = Tabs(screens[1]);
             Assert.Equal(7, tabs.Count);
-            Assert.EndsWith("[Activity_Button_QianDao3]", tabs[2]);
-            Assert.Equal("第3天开启", Text(screens[0], "Prompt/Text"));
-            Assert.EndsWith("[Activity_Button_QianDao2]", screens[1].First(p => Regex.IsMatch(p, "/Days/DayButtonElementView\\(Clone\\) ")));
+            Assert.Equal(new[] { "1", "2", "3" }, tabs.Take(3).Select(t => t.Substring(t.Length - 2, 1)));
+            Assert.Equal("第3天开启", Text(screens[1], "Prompt/Text"));
+            Assert.Equal(new[] { "2", "1", "3" }, Tabs(screens[2]).Take(3).Select(t => t.Substring(t.Length - 2, 1)));
         }
 
         // R9: each dividend screen opens by its name and their close / "got it" buttons close them; the dividend screen asks
@@ -343,17 +358,24 @@ namespace Game.Tests
             Assert.Contains("AllSDKManager Vibrate", output.Substring(output.LastIndexOf("UIRoot\n")));
         }
 
-        // R11: after the login the table's broadcast runs in the ticker column, hides before its end and comes again.
+        // R11: after the login the table's broadcast runs in the ticker column, hides before its end and comes again; it
+        // stops when the app goes to the background (mid-broadcast) and starts again when it comes back (in the gap between
+        // two broadcasts, when the column would otherwise be hidden).
         [Fact]
-        public void R11_TheTablesBroadcastRunsInTheTickerColumnAgainAndAgain()
+        public void R11_TheTablesBroadcastRunsInTheTickerColumnAgainAndAgainAndStopsWithTheApp()
         {
-            var output = PlayerRun.Run(PlayerRun.NewDataFolder(), Start.Concat(new[] { "screen", "wait 4", "screen", "wait 10", "screen", "wait 4", "screen" }).ToArray());
+            var output = PlayerRun.Run(PlayerRun.NewDataFolder(), Start.Concat(new[]
+            {
+                "screen", "wait 4", "screen", "wait 10", "screen", "wait 4", "screen", "pause", "wait 4", "screen", "resume", "wait 5", "screen"
+            }).ToArray());
             var screens = Screens(output);
             const string column = "UIRoot/UICanvas/GuangBoColumn/Text \"欢迎来到球球合成！\"";
             Assert.DoesNotContain(column, screens[0]);
             Assert.Contains(column, screens[1]);
             Assert.DoesNotContain(screens[2], p => p.Contains("GuangBoColumn"));
             Assert.Contains(column, screens[3]);
+            Assert.DoesNotContain(screens[4], p => p.Contains("GuangBoColumn"));
+            Assert.Contains(column, screens[5]);
         }
 
         // --- helpers ---
@@ -401,6 +423,9 @@ namespace Game.Tests
             }
             return screens;
         }
+
+        // The opening gift's day tabs with their state sprite ("[Activity_Button_QianDao1]" open, 2 selected, 3 locked).
+        static List<string> Tabs(List<string> screen) => screen.Where(p => Regex.IsMatch(p, "/Days/DayButtonElementView\\(Clone\\) ")).ToList();
 
         // The text the first object whose path ends with `path` shows.
         static string Text(List<string> screen, string path)

@@ -72,5 +72,17 @@ namespace Game.Tests
             Assert.Equal("当前余额：1.5元", ManagerMediator.TextDict.GetString(TextDictType.CurMoney, 1.5));
             Assert.Equal("观看视频({0}/{1})", ManagerMediator.TextDict.GetString(TextDictType.WatchVideoNumberButton));
         }
+    
+        /// <summary>Table cells are parsed through StringUtils.ToEnum, which caches each enum's names under the type
+        /// name TypeUtils gives: two nested enums of the same simple name (the audio table's and the model audio's
+        /// AudioType) must not share one cache slot.</summary>
+        [Fact]
+        public void EnumCellsOfSameNamedNestedEnumsParseEachToItsOwnType()
+        {
+            Assert.Equal(TableTemplateModelAudio.AudioType.Hit, "Hit".ToEnum(TableTemplateModelAudio.AudioType.Idle));
+            Assert.Equal(com.bribevex.SDK.Audio.AudioManager.AudioTypeSource.AudioType.Long,
+                "Long".ToEnum(com.bribevex.SDK.Audio.AudioManager.AudioTypeSource.AudioType.Short));
+            Assert.Equal(TableTemplateModelAudio.AudioType.Die, "Die".ToEnum(TableTemplateModelAudio.AudioType.Idle));
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK.UI;
@@ -30,12 +32,19 @@ namespace Game.Tests
             Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[3]);
         }
 
-        // U2: with the red packets on and no server, the second failed red-packet request opens the table's Reconnect
-        // box; Confirm runs its action (the request is sent again), Cancel closes the box.
+        // U2: with the red packets on and the server's port closed, the second failed red-packet request opens the
+        // table's Reconnect box; Confirm runs its action (the request is sent again), Cancel closes the box.
         [Fact]
         public void MessageBoxShowsTableTextsAndRunsItsActions()
         {
-            var output = PlayerRun.RunWith(PlayerRun.NewDataFolder(), "--set BallModel.IsAllNotHave=false",
+            var data = PlayerRun.NewDataFolder();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var closed = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            PlayerRun.SetUpdateConfig(data, "AppInfoConfig", PlayerRun.BuiltInConfig("AppInfoConfig").Replace("http://127.0.0.1:8087/", closed));
+
+            var output = PlayerRun.RunWith(data, "--set BallModel.IsAllNotHave=false",
                 "wait 3", "screen", "click MessageBox1/Panel/Confirm", "wait 1", "click MessageBox1/Panel/Cancel", "wait 1", "screen");
             var screens = Screens(output);
 
@@ -47,6 +56,43 @@ namespace Game.Tests
             Assert.Contains(box + "Cancel/Text \"取消\"", screens[0]);
             Assert.Equal(3, Count(output, "action=redPackInfo"));
             Assert.DoesNotContain(screens[1], p => p.Contains("/MessageBox1/"));
+        }
+
+        // U2, every other box: the table's row (by MessageBoxDictType) picks the box and its texts, the text box shows
+        // its language lines, the generic box opens by name; each closes on its button (the param's default action, or
+        // its mediator). The connection box shows Content1 over the login screen, Content elsewhere.
+        [Fact]
+        public void EveryMessageBoxShowsItsTextsAndClosesOnItsButton()
+        {
+            var screens = Screens(PlayerRun.Run(PlayerRun.NewDataFolder(),
+                "wait 3", "messagebox LoginError", "screen", "click MessageBoxConnection/Panel/Confirm", "wait 1", "screen",
+                "click Start", "wait 3", "messagebox LoginError", "screen", "click MessageBoxConnection/Panel/Confirm", "wait 1",
+                "messagebox BeginnerSkip", "screen", "click MessageBox2/Panel/Confirm", "wait 1",
+                "messagebox MessageBox3", "screen", "click MessageBox3/Panel/Cancel", "wait 1",
+                "messagebox GoodLuckBoxBuy", "screen", "click MessageBoxBuy/Panel/RightButton", "wait 1",
+                "open MessageTextBox", "screen", "click MessageTextBox/Quit", "wait 1",
+                "open MessageBox", "screen", "click MessageBox/Panel/LeftButton", "wait 1", "screen"));
+
+            Assert.Equal(9, screens.Count);
+            const string pop = "UIRoot/DefaultPlus1(Clone)/";
+            Assert.Contains(pop + "MessageBoxConnection/Panel/Confirm/Text \"重新连接\"", screens[0]);
+            Assert.Contains(pop + "MessageBoxConnection/Panel/Content1", screens[0]);
+            Assert.DoesNotContain(pop + "MessageBoxConnection/Panel/Content", screens[0]);
+            Assert.Contains(pop + "MessageBoxConnection/Panel/Content", screens[2]);
+            Assert.DoesNotContain(pop + "MessageBoxConnection/Panel/Content1", screens[2]);
+            Assert.Contains(pop + "MessageBox2/Panel/Title/Text \"跳过新手引导\"", screens[3]);
+            Assert.Contains(pop + "MessageBox2/Panel/Content \"您是否确认已经学会游戏的基本指令，并想要跳过新手引导？\"", screens[3]);
+            Assert.Contains(pop + "MessageBox2/Panel/Cancel/Text \"取消\"", screens[3]);
+            Assert.Contains(pop + "MessageBox3/Panel/Content \"当前该功能不可用\"", screens[4]);
+            Assert.Contains(pop + "MessageBox3/Panel/Confirm/Text \"确定\"", screens[4]);
+            Assert.Contains(pop + "MessageBoxBuy/Panel/Title/Text \"限时好礼\"", screens[5]);
+            Assert.Contains(pop + "MessageBoxBuy/Panel/CostValue/CurrencyIcon/SureCost1 \"数量有限，先到者得\"", screens[5]);
+            Assert.Contains(pop + "MessageTextBox/Panel/Scroll View/Viewport/Content/WarningTipText0 \"温馨提示\"", screens[6]);
+            Assert.Contains(pop + "MessageTextBox/Panel/Scroll View/Viewport/Content/WarningTipText1 \"请稍后再试\"", screens[6]);
+            Assert.Contains(pop + "MessageBox/Panel/LeftButton", screens[7]);
+            var boxes = new[] { "MessageBoxConnection", null, "MessageBoxConnection", "MessageBox2", "MessageBox3", "MessageBoxBuy", "MessageTextBox", "MessageBox" };
+            for (int i = 0; i < boxes.Length; i++)
+                if (boxes[i] != null) Assert.DoesNotContain(screens[i + 1], p => p.Contains("/" + boxes[i] + "/"));
         }
 
         // U3: the HUD's red-packet button without a passed level prompts its text, which goes after its time.
