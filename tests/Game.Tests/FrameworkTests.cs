@@ -105,12 +105,10 @@ namespace Game.Tests
                 PlayerRun.Run(data, "wait 1");
                 var logs = Path.Combine(data, "persistent", "log");
                 Assert.Contains(Path.Combine(logs, "Log.log"), Directory.GetFiles(logs));
-                var sent = Directory.GetFiles(uploads).Length;
+                foreach (var file in Directory.GetFiles(uploads)) File.Delete(file);
 
                 PlayerRun.Run(data, "wait 1");
-                Assert.True(Directory.GetFiles(uploads).Length > sent);
-                var upload = Directory.GetFiles(uploads).OrderBy(File.GetLastWriteTimeUtc).Last();
-                Assert.EndsWith(".log.lzma", upload);
+                Assert.EndsWith(".log.lzma", Assert.Single(Directory.GetFiles(uploads)));
                 Assert.Empty(Directory.GetFiles(Path.Combine(data, "persistent", "logzip")));
 
                 var off = server.NewDataFolder();
@@ -119,10 +117,10 @@ namespace Game.Tests
                 var offLogs = Path.Combine(off, "persistent", "log");
                 Directory.CreateDirectory(offLogs);
                 File.WriteAllText(Path.Combine(offLogs, "Log.log"), new string('x', 1024 * 1024));
-                sent = Directory.GetFiles(uploads).Length;
+                foreach (var file in Directory.GetFiles(uploads)) File.Delete(file);
                 PlayerRun.Run(off, "wait 1");
                 PlayerRun.Run(off, "wait 1");
-                Assert.Equal(sent, Directory.GetFiles(uploads).Length);
+                Assert.Empty(Directory.GetFiles(uploads));
                 Assert.True(new FileInfo(Path.Combine(offLogs, "Log_0.log")).Length > 1024 * 1024);
                 Assert.True(new FileInfo(Path.Combine(offLogs, "Log.log")).Length < 1024 * 1024);
             }
