@@ -19,8 +19,7 @@ namespace DG.Tweening
 
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
             new Tweener(t, duration, () => t.eulerAngles, v => t.eulerAngles = v, s =>
-                mode == RotateMode.Fast ? s + new Vector3(Delta(s.x, endValue.x), Delta(s.y, endValue.y), Delta(s.z, endValue.z))
-                : mode == RotateMode.FastBeyond360 ? endValue : s + endValue);
+                mode == RotateMode.Fast ? s + new Vector3(Delta(s.x, endValue.x), Delta(s.y, endValue.y), Delta(s.z, endValue.z)) : endValue);
 
         public static Tweener DOScale(this Transform t, Vector3 endValue, float duration) =>
             new Tweener(t, duration, () => t.localScale, v => t.localScale = v, s => endValue);
@@ -75,9 +74,5 @@ namespace DG.Tweening
             if (t.loops >= 0) t.Goto(t.FullDuration);
             t.Finish();
         }
-
-        public static bool IsActive(this Tween t) => t.active;
-
-        public static bool IsPlaying(this Tween t) => t.active && t.playing;
     }
 }

@@ -8,11 +8,11 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InBack, OutBack }
+    public enum Ease { Linear, OutSine, OutQuad, InBack, OutBack }
 
-    public enum LoopType { Restart, Yoyo, Incremental }
+    public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum RotateMode { Fast, FastBeyond360 }
 
     public static class DOTween
     {
@@ -38,8 +38,8 @@ namespace DG.Tweening
         internal float FullDuration => loops < 0 ? float.PositiveInfinity : duration * Math.Max(loops, 1);
         internal virtual bool TargetDead => false;
 
-        // Applies the eased fraction `e` of loop number `loop`.
-        internal abstract void Render(float e, int loop);
+        // Applies the eased fraction `e`.
+        internal abstract void Render(float e);
 
         // Puts the tween at `time` seconds from its start (loops included).
         internal void Goto(float time)
@@ -54,7 +54,7 @@ namespace DG.Tweening
                 else { loop = (int)(time / duration); pos = time - loop * duration; }
             }
             if (loopType == LoopType.Yoyo && loop % 2 == 1) pos = duration - pos;
-            Render(duration > 0f ? Evaluate(ease, pos / duration) : 1f, loop);
+            Render(duration > 0f ? Evaluate(ease, pos / duration) : 1f);
         }
 
         internal void Advance(float dt)
@@ -78,12 +78,8 @@ namespace DG.Tweening
             const float s = 1.70158f;
             switch (ease)
             {
-                case Ease.InSine: return 1f - (float)Math.Cos(f * Math.PI / 2);
                 case Ease.OutSine: return (float)Math.Sin(f * Math.PI / 2);
-                case Ease.InOutSine: return (1f - (float)Math.Cos(f * Math.PI)) / 2f;
-                case Ease.InQuad: return f * f;
                 case Ease.OutQuad: return f * (2f - f);
-                case Ease.InOutQuad: return f < 0.5f ? 2f * f * f : 1f - 2f * (1f - f) * (1f - f);
                 case Ease.InBack: return f * f * ((s + 1f) * f - s);
                 case Ease.OutBack: f -= 1f; return f * f * ((s + 1f) * f + s) + 1f;
                 default: return f;
@@ -113,7 +109,7 @@ namespace DG.Tweening
 
         internal override bool TargetDead => target == null;
 
-        internal override void Render(float e, int loop)
+        internal override void Render(float e)
         {
             if (target == null) return;
             if (!begun)
@@ -122,7 +118,7 @@ namespace DG.Tweening
                 start = getter();
                 change = endFrom(start) - start;
             }
-            setter(start + change * (loopType == LoopType.Incremental ? loop + e : e));
+            setter(start + change * e);
         }
     }
 
@@ -145,7 +141,7 @@ namespace DG.Tweening
 
         // Children that ended are put on their end, children not reached yet (but run before: loops, yoyo)
         // back on their start, latest first, then the running ones, so the right child wins a shared property.
-        internal override void Render(float e, int loop)
+        internal override void Render(float e)
         {
             float t = e * duration;
             foreach (var c in items)

@@ -5,8 +5,6 @@ namespace IFix.Core
 {
     public class IDTagAttribute : Attribute
     {
-        public int ID;
-
-        public IDTagAttribute(int id) { ID = id; }
+        public IDTagAttribute(int id) { }
     }
 }

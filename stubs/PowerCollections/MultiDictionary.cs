@@ -1,18 +1,14 @@
 // Stand-in for Wintellect.PowerCollections' MultiDictionary<TKey, TValue> (PowerCollections library): several values per key.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Wintellect.PowerCollections
 {
-    public class MultiDictionary<TKey, TValue> : IEnumerable<KeyValuePair<TKey, ICollection<TValue>>>
+    public class MultiDictionary<TKey, TValue>
     {
         readonly Dictionary<TKey, List<TValue>> m_Map = new Dictionary<TKey, List<TValue>>();
         readonly bool m_AllowDuplicateValues;
 
         public MultiDictionary(bool allowDuplicateValues) { m_AllowDuplicateValues = allowDuplicateValues; }
-
-        public int Count => m_Map.Count; // number of keys
-        public ICollection<TKey> Keys => m_Map.Keys;
 
         // A read-only view of the key's values; empty (never null) for an unknown key.
         public ICollection<TValue> this[TKey key] => m_Map.TryGetValue(key, out var values) ? values.AsReadOnly() : (ICollection<TValue>)new TValue[0];
@@ -35,12 +31,5 @@ namespace Wintellect.PowerCollections
         public bool ContainsKey(TKey key) => m_Map.ContainsKey(key);
         public bool Contains(TKey key, TValue value) => m_Map.TryGetValue(key, out var values) && values.Contains(value);
         public void Clear() { m_Map.Clear(); }
-
-        public IEnumerator<KeyValuePair<TKey, ICollection<TValue>>> GetEnumerator()
-        {
-            foreach (var entry in m_Map) yield return new KeyValuePair<TKey, ICollection<TValue>>(entry.Key, entry.Value.AsReadOnly());
-        }
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -1,24 +1,19 @@
 // Stand-in for Wintellect.PowerCollections' Set<T> (PowerCollections library): an unordered set of unique items.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Wintellect.PowerCollections
 {
-    public class Set<T> : ICollection<T>
+    public class Set<T>
     {
         readonly HashSet<T> m_Items = new HashSet<T>();
 
         public int Count => m_Items.Count;
-        bool ICollection<T>.IsReadOnly => false;
 
         public bool Add(T item) => m_Items.Add(item);
-        void ICollection<T>.Add(T item) { m_Items.Add(item); }
         public bool Remove(T item) => m_Items.Remove(item);
         public bool Contains(T item) => m_Items.Contains(item);
         public void Clear() { m_Items.Clear(); }
-        public void CopyTo(T[] array, int arrayIndex) { m_Items.CopyTo(array, arrayIndex); }
 
         public IEnumerator<T> GetEnumerator() => m_Items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

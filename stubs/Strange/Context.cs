@@ -11,11 +11,10 @@ using UnityEngine;
 
 namespace strange.extensions.context.api
 {
-    public enum ContextKeys { CONTEXT, CONTEXT_VIEW }
+    public enum ContextKeys { CONTEXT_VIEW }
 
     public interface IContext
     {
-        IContext Start();
         object ContextView { get; }
         // A View registers with the context it found (mediation).
         void AddView(object view);
@@ -31,8 +30,6 @@ namespace strange.extensions.context.impl
 
         // The GameObject of the ContextView this context was made with.
         public object ContextView { get; set; }
-
-        public Context() { }
 
         public Context(object view)
         {
@@ -69,7 +66,6 @@ namespace strange.extensions.context.impl
     {
         public ICrossContextInjectionBinder InjectionBinder { get; set; }
 
-        public CrossContext() { }
         public CrossContext(object view) : base(view) { }
 
         protected override void AddCoreComponents()
@@ -89,7 +85,6 @@ namespace strange.extensions.context.impl
         public ICommandBinder CommandBinder { get; set; }
         public IMediationBinder MediationBinder { get; set; }
 
-        public MVCSContext() { }
         public MVCSContext(MonoBehaviour view) : base(view) { }
 
         protected override void AddCoreComponents()

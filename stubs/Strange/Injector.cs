@@ -11,7 +11,6 @@ namespace strange.extensions.injector.api
     public interface IInstanceProvider
     {
         T GetInstance<T>();
-        object GetInstance(Type key);
     }
 
     public interface IInjectionBinder : IInstanceProvider

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine's asset types (Unity engine): Texture, Texture2D, RenderTexture, Sprite, Material, Shader,
-// Font + CharacterInfo, TextAsset, AudioClip. Art is missing here: these are blank placeholders holding state.
+// Stand-in for UnityEngine's asset types (Unity engine): Texture, Texture2D, RenderTexture, Sprite, Material,
+// Font + CharacterInfo, TextAsset. Art is missing here: these are blank placeholders holding state.
 using System.Collections.Generic;
 using System.Text;
 
@@ -20,10 +20,6 @@ namespace UnityEngine
     public sealed class RenderTexture : Texture
     {
         internal RenderTexture() { }
-        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
-        public int depth { get; set; }
-        public bool Create() => true;
-        public void Release() { }
     }
 
     public sealed class Sprite : Object
@@ -32,29 +28,21 @@ namespace UnityEngine
         public Rect rect { get; set; } = new Rect(0, 0, 64, 64);
     }
 
-    public sealed class Shader : Object
-    {
-        public static Shader Find(string name) => new Shader { name = name };
-    }
-
     public class Material : Object
     {
         readonly Dictionary<string, Vector2> m_Offsets = new Dictionary<string, Vector2>();
         readonly Dictionary<string, Texture> m_Textures = new Dictionary<string, Texture>();
 
         internal Material() { }
-        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
-            name = source.name; shader = source.shader; color = source.color;
+            name = source.name; color = source.color;
             foreach (var p in source.m_Offsets) m_Offsets[p.Key] = p.Value;
             foreach (var p in source.m_Textures) m_Textures[p.Key] = p.Value;
         }
 
-        public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-        public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
         public Texture GetTexture(string name) => m_Textures.TryGetValue(name, out var t) ? t : null;
         public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
         public Vector2 GetTextureOffset(string name) => m_Offsets.TryGetValue(name, out var v) ? v : Vector2.zero;
@@ -63,8 +51,6 @@ namespace UnityEngine
 
     public struct CharacterInfo
     {
-        public int index;
-        public int size;
         public int advance;
     }
 
@@ -76,7 +62,7 @@ namespace UnityEngine
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size = 0)
         {
             if (size <= 0) size = fontSize;
-            info = new CharacterInfo { index = ch, size = size, advance = ch >= 0x2E80 ? size : (size + 1) / 2 };
+            info = new CharacterInfo { advance = ch >= 0x2E80 ? size : (size + 1) / 2 };
             return true;
         }
     }
@@ -84,8 +70,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] m_Bytes;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
         public byte[] bytes => m_Bytes;
@@ -98,10 +82,5 @@ namespace UnityEngine
             }
         }
         public override string ToString() => text;
-    }
-
-    public sealed class AudioClip : Object
-    {
-        public float length { get; set; }
     }
 }

@@ -64,7 +64,6 @@ namespace UnityEngine.StandIn
         }
 
         public static IEnumerable<GameObject> SceneRoots => s_Roots.ToArray();
-        public static bool IsDestroyed(Object o) => !ReferenceEquals(o, null) && o.m_Destroyed;
 
         // ---------- input feeding ----------
         public static void SetMouse(Vector3 position, bool pressed, int fingers = 1) => Input.Feed(position, pressed, fingers);
@@ -72,7 +71,6 @@ namespace UnityEngine.StandIn
 
         // ---------- scene bookkeeping ----------
         internal static void AddRoot(GameObject go) { if (!s_Roots.Contains(go)) s_Roots.Add(go); }
-        internal static int RootIndex(GameObject go) => s_Roots.IndexOf(go);
         internal static void Attach(Component c, GameObject go)
         {
             c.m_GameObject = go;

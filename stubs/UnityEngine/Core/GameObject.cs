@@ -13,12 +13,7 @@ namespace UnityEngine
         internal bool m_Asset;          // meaningful on hierarchy roots: an asset (loaded prefab) is not in the scene
         string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool asset)
         {
             this.name = name;
@@ -53,8 +48,7 @@ namespace UnityEngine
             }
             if (typeof(Transform).IsAssignableFrom(type)) return Engine.ReplaceTransform(this, type);
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (t != null && GetComponent(t) == null) AddComponent(t);
+                if (req.m_Type0 != null && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
             Cloner.ApplySerializedDefaults(c, type);
             Engine.Attach(c, this);
@@ -118,12 +112,6 @@ namespace UnityEngine
         {
             foreach (var go in Engine.LiveGameObjects()) if (go.m_Tag == tag) return go;
             return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in Engine.LiveGameObjects()) if (go.m_Tag == tag) list.Add(go);
-            return list.ToArray();
         }
     }
 }

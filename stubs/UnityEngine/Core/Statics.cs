@@ -13,9 +13,7 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time => (float)s_Time;
-        public static float unscaledTime => (float)s_UnscaledTime;
         public static float realtimeSinceStartup => (float)s_UnscaledTime;
-        public static float timeSinceLevelLoad => (float)s_Time;
         public static int frameCount { get; private set; }
         public static float timeScale { get => s_TimeScale; set => s_TimeScale = value < 0 ? 0 : value; }
 
@@ -33,7 +31,6 @@ namespace UnityEngine
     {
         public static int width => 1080;
         public static int height => 1920;
-        public static float dpi => 440f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
     }
 
@@ -47,18 +44,14 @@ namespace UnityEngine
     {
         static bool s_Mouse, s_MouseDown, s_MouseUp;
         static int s_Fingers = 1;
-        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; private set; }
         // A touch that ends this frame still counts (its phase is Ended), as on a device.
         public static int touchCount => s_Mouse || s_MouseUp ? s_Fingers : 0;
-        public static bool GetMouseButton(int button) => button == 0 && s_Mouse;
         public static bool GetMouseButtonDown(int button) => button == 0 && s_MouseDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && s_MouseUp;
-        public static bool GetKey(KeyCode key) => s_Held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
-        public static bool anyKeyDown => s_Down.Count > 0 || s_MouseDown;
 
         internal static void Feed(Vector3 position, bool pressed, int fingers)
         {
@@ -69,26 +62,19 @@ namespace UnityEngine
             s_Mouse = pressed;
         }
 
-        internal static void FeedKey(KeyCode key) { s_Down.Add(key); s_Held.Add(key); }
+        internal static void FeedKey(KeyCode key) { s_Down.Add(key); }
 
-        // End of frame: one-frame flags end; a key pressed this frame is released (GetKeyUp) the next frame.
+        // End of frame: one-frame flags end.
         internal static void EndFrame()
         {
             s_MouseDown = s_MouseUp = false;
-            s_Up.Clear();
-            s_Up.UnionWith(s_Held);
-            s_Held.Clear();
             s_Down.Clear();
         }
     }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Home = 278, End, Menu = 319,
-        Mouse0 = 323, Mouse1, Mouse2
+        Escape = 27
     }
 }
 

@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -19,7 +18,7 @@ namespace UnityEngine
 
     // The request is made (with a 10 s timeout) in the constructor and reported done from the next frame on, as in
     // Unity a WWW is never done in the frame it is created; so runs repeat frame for frame.
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
@@ -33,7 +32,6 @@ namespace UnityEngine
 
         WWW(string url, HttpContent content, Dictionary<string, string> headers)
         {
-            this.url = url;
             try
             {
                 var request = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, url) { Content = content };
@@ -51,14 +49,11 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; }
         public bool isDone => Time.frameCount >= m_DoneFrame;
         public string error { get; }
         public byte[] bytes { get; } = new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
         public override bool keepWaiting => !isDone;
-
-        public void Dispose() { }
 
         static HttpContent RawContent(byte[] postData, Dictionary<string, string> headers)
         {
@@ -78,7 +73,6 @@ namespace UnityEngine
         readonly List<(string field, byte[] data, string file, string mime)> m_Files = new List<(string, byte[], string, string)>();
 
         public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString(CultureInfo.InvariantCulture)); }
 
         public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null)
         {

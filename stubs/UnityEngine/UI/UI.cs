@@ -16,7 +16,7 @@ namespace UnityEngine.UI
         // Unity hands out a default material when none is set; code reads and writes it (texture offsets).
         public virtual Material material
         {
-            get { return m_Material ?? (m_Material = new Material(Shader.Find("UI/Default"))); }
+            get { return m_Material ?? (m_Material = new Material()); }
             set { m_Material = value; }
         }
 
@@ -40,7 +40,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum Type { Simple, Sliced }
 
         float m_FillAmount = 1f;
 
@@ -94,8 +94,6 @@ namespace UnityEngine.UI
 
         Vector2 m_NormalizedPosition;
 
-        public RectTransform content { get; set; }
-        public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
 
