@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using System.Linq;
 using com.bribevex.Common;
 using UnityEngine;
@@ -59,7 +61,7 @@ namespace Game.Tests
             {
                 Application.logMessageReceived -= onLog;
                 Time.timeScale = 1;
-                Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(root);
             }
             Assert.Contains(logs, l => l.Contains("UIFX_Star") && l.Contains("个数[ 2 ]") && l.Contains("粒子数[ 20 ]"));
             Assert.Contains(logs, l => l.Contains("当前帧粒子数：20"));
@@ -124,6 +126,27 @@ namespace Game.Tests
                 Assert.True(new FileInfo(Path.Combine(offLogs, "Log_0.log")).Length > 1024 * 1024);
                 Assert.True(new FileInfo(Path.Combine(offLogs, "Log.log")).Length < 1024 * 1024);
             }
+        }
+    
+        /// <summary>F5 through the start: the server's time (PHONE_INIT) set the game clock to just before midnight; game
+        /// time crossing it fires BallModel's midnight observer, which saves the role stamped with the new day.</summary>
+        [Fact]
+        public void TheMidnightObserverFiresWhenGameTimeCrossesMidnight()
+        {
+            var midnight = DateTime.Today.AddDays(1);
+            using (var server = new ServerRun("--time", midnight.AddSeconds(-12).ToString("s")))
+            {
+                var data = server.NewDataFolder();
+                PlayerRun.RunWith(data, "--set BallModel.IsAllNotHave=false", "wait 3", "click Start", "wait 15");
+                Assert.True(LastTimeTurntable(data) >= midnight);
+            }
+        }
+
+        private static DateTime LastTimeTurntable(string data)
+        {
+            var prefs = JsonDocument.Parse(File.ReadAllText(Path.Combine(data, "playerprefs.json")));
+            var role = JsonDocument.Parse(prefs.RootElement.GetProperty("Strings").GetProperty("1").GetString()).RootElement;
+            return DateTimeOffset.FromUnixTimeMilliseconds(role.GetProperty("LastTimeTurntable").GetInt64()).LocalDateTime;
         }
     }
 }
