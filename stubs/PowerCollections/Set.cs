@@ -10,7 +10,6 @@ namespace Wintellect.PowerCollections
         public int Count => m_Items.Count;
 
         public bool Add(T item) => m_Items.Add(item);
-        public bool Remove(T item) => m_Items.Remove(item);
         public bool Contains(T item) => m_Items.Contains(item);
         public void Clear() { m_Items.Clear(); }
 

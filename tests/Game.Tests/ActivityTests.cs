@@ -61,7 +61,6 @@ namespace Game.Tests
             }
             finally
             {
-                ContextUtils.AllModelSingletons.Remove(model);
                 Singleton<UISignalManager>.Instance.OpenUISignal.RemoveListener(onOpen);
             }
             Assert.Equal(1, opened);

@@ -29,8 +29,8 @@ namespace Game.Tests
             var data = PlayerRun.NewDataFolder();
             PlayerRun.SetUpdateConfig(data, "ClientConfig", PlayerRun.BuiltInConfig("ClientConfig").Replace("\"IsEnableDebug\": false", "\"IsEnableDebug\": true"));
             var taps = Enumerable.Repeat("tap 2", 11);
-            var output = PlayerRun.Run(data, new[] { "wait 2", "screen" }.Concat(taps).Concat(new[] { "wait 0.1", "screen" }).ToArray());
-            Assert.Single(output.Split('\n'), line => line.StartsWith("[GUI] FPS: "));
+            var output = PlayerRun.Run(data, new[] { "wait 2", "screen" }.Concat(taps).Concat(new[] { "wait 1", "screen" }).ToArray());
+            Assert.Single(output.Split('\n'), line => line.StartsWith("[GUI] FPS: 30.0"));
 
             var disabled = PlayerRun.Run(PlayerRun.NewDataFolder(), new[] { "wait 2" }.Concat(taps).Concat(new[] { "screen" }).ToArray());
             Assert.DoesNotContain("[GUI] FPS", disabled);
@@ -110,7 +110,9 @@ namespace Game.Tests
                 foreach (var file in Directory.GetFiles(uploads)) File.Delete(file);
 
                 PlayerRun.Run(data, "wait 1");
-                Assert.EndsWith(".log.lzma", Assert.Single(Directory.GetFiles(uploads)));
+                var upload = Assert.Single(Directory.GetFiles(uploads));
+                Assert.EndsWith(".log.lzma", upload);
+                Assert.Contains("OnApplicationQuit!", Decompress(upload));
                 Assert.Empty(Directory.GetFiles(Path.Combine(data, "persistent", "logzip")));
 
                 var off = server.NewDataFolder();
@@ -129,17 +131,42 @@ namespace Game.Tests
         }
     
         /// <summary>F5 through the start: the server's time (PHONE_INIT) set the game clock to just before midnight; game
-        /// time crossing it fires BallModel's midnight observer, which saves the role stamped with the new day.</summary>
+        /// time crossing it fires BallModel's midnight observer: the turntable's free spin, used before midnight, is given
+        /// again (no video for the next spin), and the role is saved stamped with the new day.</summary>
         [Fact]
         public void TheMidnightObserverFiresWhenGameTimeCrossesMidnight()
         {
             var midnight = DateTime.Today.AddDays(1);
-            using (var server = new ServerRun("--time", midnight.AddSeconds(-12).ToString("s")))
+            using (var server = new ServerRun("--time", midnight.AddSeconds(-30).ToString("s")))
             {
                 var data = server.NewDataFolder();
-                PlayerRun.RunWith(data, "--set BallModel.IsAllNotHave=false", "wait 3", "click Start", "wait 15");
+                var output = PlayerRun.RunWith(data, "--set BallModel.IsAllNotHave=false", "wait 3", "click Start", "wait 3",
+                    "click Turn", "wait 1", "click StartTurn", "wait 4", "click BallGetSomethingSuccess/Panel/Confirm", "wait 1",
+                    "screen", "wait 25", "click StartTurn", "wait 4", "screen");
+                var afterMidnight = output.Substring(output.IndexOf("\nUIRoot\n  UICanvas\n"));
                 Assert.True(LastTimeTurntable(data) >= midnight);
+                Assert.Contains("BallGetSomethingSuccess", afterMidnight);
+                Assert.DoesNotContain("show rewarded video", afterMidnight);
             }
+        }
+
+        // A .lzma file: 5 bytes of coder properties, the 8-byte uncompressed size, then the LZMA stream.
+        private static string Decompress(string file)
+        {
+            var bytes = File.ReadAllBytes(file);
+            using (var lzma = new SharpCompress.Compressors.LZMA.LzmaStream(bytes.Take(5).ToArray(), new MemoryStream(bytes, 13, bytes.Length - 13), bytes.Length - 13, BitConverter.ToInt64(bytes, 5)))
+            using (var reader = new StreamReader(lzma))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>F7, the UI stop watch: with LogManager's switch on, opening a screen logs how long each step took.</summary>
+        [Fact]
+        public void UiStopWatchLogsTheTimesOfTheScreensItOpens()
+        {
+            var output = PlayerRun.RunWith(PlayerRun.NewDataFolder(), "--set LogManager.IsPrintUIStopWatch=true", "wait 3", "click Start", "wait 3");
+            Assert.Contains("InitAfterShow:BallMain运行时间", output);
         }
 
         private static DateTime LastTimeTurntable(string data)

@@ -75,6 +75,7 @@ namespace com.bribevex.Context.Game.Ball
 
             ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() =>
             {
+                InitTurntableTimes();
                 SaveData();
             }, int.MaxValue);
 
