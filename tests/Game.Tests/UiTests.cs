@@ -15,14 +15,16 @@ namespace Game.Tests
     public class UiTests
     {
         // U1: Login (full screen) → Start → BallMain (full screen) replaces it; HUD Setting opens a pop-up one sorting
-        // layer above the HUD; its Close closes it and the HUD stays.
+        // layer above the HUD; its Close closes it and the HUD stays; the full-screen GeXingHua hides the HUD and its
+        // Close brings the HUD back (BackOpenFormerUIs).
         [Fact]
         public void ScreensOpenAsFullScreenOrPopUpAndClose()
         {
             var screens = Screens(PlayerRun.Run(PlayerRun.NewDataFolder(),
-                "wait 3", "screen", "click Start", "wait 3", "screen", "click Setting", "screen", "click Setting/Close", "wait 1", "screen"));
+                "wait 3", "screen", "click Start", "wait 3", "screen", "click Setting", "screen", "click Setting/Close", "wait 1", "screen",
+                "click GeXingHua", "wait 1", "screen", "click BallGeXingHua/Panel/Close", "wait 1", "screen"));
 
-            Assert.Equal(4, screens.Count);
+            Assert.Equal(6, screens.Count);
             Assert.Contains("GameRoot/LoginRoot/Default(Clone)/Login/Panel/Start", screens[0]);
             Assert.DoesNotContain(screens[1], p => p.Contains("/Login/"));
             Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[1]);
@@ -30,6 +32,11 @@ namespace Game.Tests
             Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[2]);
             Assert.DoesNotContain(screens[3], p => p.Contains("/Setting/"));
             Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[3]);
+            // a full-screen UI hides the former one; closing it brings the former back (BackOpenFormerUIs)
+            Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallGeXingHua/Panel/Close", screens[4]);
+            Assert.DoesNotContain(screens[4], p => p.Contains("/BallMain/"));
+            Assert.DoesNotContain(screens[5], p => p.Contains("/BallGeXingHua/"));
+            Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[5]);
         }
 
         // U2: with the red packets on and the server's port closed, the second failed red-packet request opens the
