@@ -6,8 +6,6 @@ namespace com.bribevex.Common
         public enum AudioType
         {
             Idle,
-            Move,
-            Attack,
             Hit,
             Die,
         }
