@@ -176,13 +176,20 @@ namespace Player
             return true;
         }
 
-        // A tap: pointer down, up and click to the object's handlers, then its Button's onClick; then one frame.
+        // A tap: pointer down, up and click to the object's handlers, then its Button's onClick; then one frame. A tap that
+        // the raycast would not hit reaches nothing.
         static void Click(string path, TextWriter output)
         {
             var go = Scene.Find(path);
             if (go == null)
             {
                 output.WriteLine("no such object: " + path);
+                return;
+            }
+            if (!RaycastHits(go))
+            {
+                output.WriteLine("nothing took the tap: " + path);
+                Engine.Step();
                 return;
             }
             var centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
@@ -198,6 +205,20 @@ namespace Player
             if (button != null && button.enabled && button.interactable && go.activeInHierarchy)
                 Guard(() => button.onClick.Invoke());
             Engine.Step();
+        }
+
+        // Unity's event system gives a tap only to what its raycast hits: not an object whose Graphics all have
+        // raycastTarget off, nor one under an enabled CanvasGroup whose blocksRaycasts is off.
+        static bool RaycastHits(GameObject go)
+        {
+            var graphics = go.GetComponents<Graphic>();
+            if (graphics.Length > 0 && Array.TrueForAll(graphics, g => !g.raycastTarget)) return false;
+            for (var t = go.transform; t != null; t = t.parent)
+            {
+                var group = t.GetComponent<CanvasGroup>();
+                if (group != null && group.enabled && !group.blocksRaycasts) return false;
+            }
+            return true;
         }
 
         static void Deliver<T>(GameObject go, Action<T> send) where T : class

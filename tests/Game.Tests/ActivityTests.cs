@@ -90,7 +90,8 @@ namespace Game.Tests
         }
 
         // R2: the HUD red packet → the envelope → Open runs the video, then the server's amount and the new balance show
-        // and the balance is saved.
+        // and the balance is saved; a second tap on Open meanwhile asks for nothing. With that balance (over 0.20 元) the
+        // video-packet button gives a packet, shows its cooldown, then gives a second; the level packet stays offered.
         [Fact]
         public void R2_ARedPacketOpenedAfterTheVideoShowsTheAmountAndTheBalanceAndIsSaved()
         {
@@ -98,21 +99,30 @@ namespace Game.Tests
             using (var server = new ServerRun())
             {
                 data = server.NewDataFolder();
+                var video = new[] { "click VideoRedPacket", "wait 1", "click WaitOpen/Open", "wait 1", "click HaveOpen/Close", "screen" };
                 output = PlayerRun.RunWith(data, FlagOff, Start.Concat(new[]
                 {
-                    "click RedPacketButtonElementView/GetAD/Icon", "wait 1", "screen", "click WaitOpen/Open", "wait 1", "screen"
-                }).ToArray());
+                    "click RedPacketButtonElementView/GetAD/Icon", "wait 1", "screen", "click WaitOpen/Open", "click WaitOpen/Open",
+                    "wait 1", "screen", "click HaveOpen/Close"
+                }).Concat(video).Concat(new[] { "wait 60" }).Concat(video).ToArray());
             }
             var screens = Screens(output);
             Assert.Contains(screens[0], p => p.EndsWith("RedEnvelope/WaitOpen/Open"));
-            var gain = Regex.Match(output, "\"amount\":(\\d+),\"redPackTotal\":(\\d+)");
-            Assert.True(output.IndexOf("rewarded video closed") < gain.Index);
-            var amount = int.Parse(gain.Groups[1].Value);
+            var gains = Regex.Matches(output, "\"amount\":(\\d+),\"redPackTotal\":(\\d+)");
+            Assert.True(output.IndexOf("rewarded video closed") < gains[0].Index);
+            var amount = int.Parse(gains[0].Groups[1].Value);
             Assert.True(amount > 0);
             Assert.Equal(Yuan(amount), Text(screens[1], "HaveOpen/Money"));
             Assert.Equal("余额：" + Yuan(amount), Text(screens[1], "HaveOpen/Balance"));
             Assert.Equal(Yuan(amount), Text(screens[1], "BallMain/MyRed/Value"));
-            Assert.Matches("PlayerMoney\": *" + Regex.Escape((amount / 100f).ToString(System.Globalization.CultureInfo.InvariantCulture)),
+            Assert.Equal("满20元可以提现", Text(screens[1], "HaveOpen/GetCash/Limit"));
+            // one packet for the double tap, then the two video packets, each followed by the cooldown
+            Assert.Equal(3, gains.Count);
+            Assert.EndsWith("后开启", Text(screens[2], "VideoRedPacket/Tip/Value"));
+            Assert.EndsWith("后开启", Text(screens[3], "VideoRedPacket/Tip/Value"));
+            Assert.Equal("2关可领取", Text(screens[3], "LevelRedPacket/Tip"));
+            var total = int.Parse(gains[2].Groups[2].Value);
+            Assert.Matches("PlayerMoney\": *" + Regex.Escape((total / 100f).ToString(System.Globalization.CultureInfo.InvariantCulture)),
                 File.ReadAllText(Path.Combine(data, "playerprefs.json")));
         }
 
@@ -302,9 +312,9 @@ namespace Game.Tests
             Assert.Equal(new[] { "2", "1", "3" }, Tabs(screens[2]).Take(3).Select(t => t.Substring(t.Length - 2, 1)));
         }
 
-        // R9: each dividend screen opens by its name and their close / "got it" buttons close them; the dividend screen asks
-        // the server and shows its figures: after one red packet today, none yesterday, its amount ever and in today's
-        // dividend, 1 of the 20 packets a day done, one player and the one winner row.
+        // R9: each dividend screen opens by its name and their close / "got it" buttons close them, the top one first; the
+        // dividend screen asks the server and shows its figures: after one red packet today, none yesterday, its amount ever
+        // and in today's dividend, 1 of the 20 packets a day done, one player and the one winner row.
         [Fact]
         public void R9_TheDividendScreenShowsTheServersFiguresAndTheOtherScreensCloseByTheirButtons()
         {
@@ -315,7 +325,7 @@ namespace Game.Tests
                 {
                     "click RedPacketButtonElementView/GetAD/Icon", "click WaitOpen/Open", "wait 1", "click HaveOpen/Close",
                     "open Dividend", "open AdScrp", "open DividendScrp", "open GetXingScrp", "wait 0.5", "screen",
-                    "click AdScrp/Panel/btnKnow", "click DividendScrp/Panel/Close", "click GetXingScrp/Panel/Close", "wait 0.5", "screen"
+                    "click GetXingScrp/Panel/Close", "click DividendScrp/Panel/Close", "click AdScrp/Panel/btnKnow", "wait 0.5", "screen"
                 }).ToArray());
             }
             var screens = Screens(output);

@@ -284,8 +284,9 @@ namespace Game.Tests
             string output;
             using (var server = new ServerRun())
             {
-                // the HUD's Turn button shows only with the flag off
-                output = PlayWithFlagOff(server.NewDataFolder(), "click Turn", "wait 1", "click StartTurn", "wait 4", "screen",
+                // the HUD's Turn button shows only with the flag off; a second tap during the spin hits nothing
+                output = PlayWithFlagOff(server.NewDataFolder(), "click Turn", "wait 1", "click StartTurn", "click StartTurn",
+                    "wait 4", "screen",
                     "click BallGetSomethingSuccess/Panel/Confirm", "wait 1", "click StartTurn", "wait 4",
                     "click BallGetSomethingSuccess/Panel/Confirm", "wait 1", "click StartTurn", "wait 4", "screen",
                     "click LingQu", "wait 1", "screen");

@@ -15,13 +15,13 @@ namespace Game.Tests
     public class UiTests
     {
         // U1: Login (full screen) → Start → BallMain (full screen) replaces it; HUD Setting opens a pop-up one sorting
-        // layer above the HUD; its Close closes it and the HUD stays; the full-screen GeXingHua hides the HUD and its
-        // Close brings the HUD back (BackOpenFormerUIs).
+        // layer above the HUD, and the HUD under it takes no tap; its Close closes it and the HUD stays; the full-screen
+        // GeXingHua hides the HUD and its Close brings the HUD back (BackOpenFormerUIs).
         [Fact]
         public void ScreensOpenAsFullScreenOrPopUpAndClose()
         {
             var screens = Screens(PlayerRun.Run(PlayerRun.NewDataFolder(),
-                "wait 3", "screen", "click Start", "wait 3", "screen", "click Setting", "screen", "click Setting/Close", "wait 1", "screen",
+                "wait 3", "screen", "click Start", "wait 3", "screen", "click Setting", "click GeXingHua", "wait 1", "screen", "click Setting/Close", "wait 1", "screen",
                 "click GeXingHua", "wait 1", "screen", "click BallGeXingHua/Panel/Close", "wait 1", "screen"));
 
             Assert.Equal(6, screens.Count);

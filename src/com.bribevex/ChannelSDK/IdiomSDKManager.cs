@@ -50,11 +50,11 @@ namespace com.bribevex.ChannelSDK
         }
 
         /// <summary>
-        /// 红包满多少元可提现
+        /// 红包满多少元可提现 (配置里是分)
         /// </summary>
         public static int GetRedValue()
         {
-            return ManagerMediator.ConfigManager.GameConstantsConfig.RED_PACKET_CASH_MONEY_MAX;
+            return ManagerMediator.ConfigManager.GameConstantsConfig.RED_PACKET_CASH_MONEY_MAX / 100;
         }
 
         #region 横幅

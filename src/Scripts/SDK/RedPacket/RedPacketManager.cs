@@ -798,6 +798,7 @@ namespace com.bribevex.SDK.RedPacket
 
             LogManager.LogError("click open");
             IsClickOpen = true;
+            Singleton<BallModel>.Instance.LastClickRedOpenTime = ManagerMediator.SystemTimeManager.ServerTime;
 
 
             if ((lastQequestRedTime - lastReceiveRedTime).TotalSeconds > 0)
