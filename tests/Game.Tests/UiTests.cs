@@ -5,8 +5,10 @@ using System.Net;
 using System.Net.Sockets;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
+using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -115,7 +117,7 @@ namespace Game.Tests
         }
 
         // U4 rests on the red-point tree: a shown child shows its parents; a parent is cleared only when none of its
-        // children is shown any more; Clear hides all.
+        // children is shown any more; Clear hides all; clearing a shown leaf with all below it clears its parents too.
         [Fact]
         public void RedPointShowsUpTheTreeAndClearsFromTheChildren()
         {
@@ -138,10 +140,15 @@ namespace Game.Tests
             points.Clear();
             Assert.False(points.GetShowOrHideRedPointByRedId(parent));
             Assert.False(points.GetShowOrHideRedPointByRedId(child2));
+
+            points.SetRedPoint(child1, true);
+            points.SetAllRedPointFalseFromSelfId(child1);
+            Assert.False(points.GetShowOrHideRedPointByRedId(parent));
         }
 
         // Auto-injection on the real layout: a field without a path takes its field name ("Quit"), a "name?" array
-        // takes name0, name1, ...; a listener's click reaches the view's click signal.
+        // takes name0, name1, ...; a listener's click reaches the view's click signal; a Sprite field takes its node's
+        // Image sprite.
         [Fact]
         public void AutoInjectionFollowsFieldNamesAndNumberedPaths()
         {
@@ -156,6 +163,50 @@ namespace Game.Tests
             Assert.Equal(new[] { "WarningTipText0", "WarningTipText1" }, view.WarningTipTexts.Select(t => t.name));
             view.Quit.OnClickDelegate(view.Quit.gameObject, null);
             Assert.Same(view.Quit, clicked);
+
+            var holder = new GameObject("SpriteHolder");
+            var icon = new GameObject("Icon");
+            icon.transform.SetParent(holder.transform, false);
+            var sprite = new Sprite { name = "icon" };
+            icon.AddComponent<Image>().sprite = sprite;
+            var spriteView = holder.AddComponent<SpriteView>();
+            Singleton<AutoUIInjectFactory>.Instance.GetUIInject(spriteView);
+            Assert.Same(sprite, spriteView.Icon);
+        }
+
+        class SpriteView : UIView
+        {
+            [AutoUIInject("Icon")] public Sprite Icon;
+        }
+
+        // UIModel.Tick ticks every active view past an entry still loading; tween groups registered one by one are kept
+        // together under their type.
+        [Fact]
+        public void ActiveViewsTickAndTweenGroupsRegisterOneByOne()
+        {
+            var view = new GameObject("TickedView").AddComponent<UIView>();
+            float ticked = 0;
+            view.OnTickSignal.AddListener(delta => ticked += delta);
+            var loading = new UILoadState();
+            var active = new UILoadState { UIView = view };
+            UIModel.Instance.ActiveUIViews.Add(loading);
+            UIModel.Instance.ActiveUIViews.Add(active);
+            try
+            {
+                UIModel.Instance.Tick(0.5f);
+            }
+            finally
+            {
+                UIModel.Instance.ActiveUIViews.Remove(loading);
+                UIModel.Instance.ActiveUIViews.Remove(active);
+            }
+            Assert.Equal(0.5f, ticked);
+
+            var first = new GameObject("First").AddComponent<TweenGroup>();
+            var second = new GameObject("Second").AddComponent<TweenGroup>();
+            view.RefreshUIActorGroup(first);
+            view.RefreshUIActorGroup(second);
+            Assert.Equal(new[] { first, second }, view.UIActorGroups[(int)UIActorGroupType.Default].UIActorGroups);
         }
 
         // The `screen` prints of a Player run: each as the list of its objects' paths, with what they show.

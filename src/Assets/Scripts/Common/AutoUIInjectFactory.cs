@@ -126,7 +126,7 @@ namespace com.bribevex.Common
                 if (null == trans)
                 {
                     LogManager.LogError("字段名 ", field.Name, " 该UI部件没有标注特性," + "在节点", transform.name, "下没有找到该UI部件," + "路径", transform.name, "/", names[i]);
-                    return;
+                    continue;
                 }
 
                 if (typeof(AutoInjectUI).IsAssignableFrom(type))
@@ -157,7 +157,7 @@ namespace com.bribevex.Common
         {
             if (typeof(GameObject) == fieldType || typeof(Sprite) == fieldType)
             {
-                return transform.gameObject;
+                return typeof(Sprite) == fieldType ? (object)transform.GetComponent<Image>().sprite : transform.gameObject;
             }
 
             else if (typeof(EventTriggerListener) == fieldType)

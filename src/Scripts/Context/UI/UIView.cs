@@ -265,7 +265,7 @@ namespace com.bribevex.Context.UI
                     continue;
                 }
                 SortingLayerType nextSortingLayer = lastSortingLayer + 1;
-                if (!TypeUtils.IsEnumDefined(nextSortingLayer) || lastSortingLayer < 0 || lastSortingLayer >= SortingLayerType.Max)
+                if (!TypeUtils.IsEnumDefined(nextSortingLayer) || lastSortingLayer < 0 || nextSortingLayer >= SortingLayerType.Max)
                 {
                     continue;
                 }
@@ -446,7 +446,7 @@ namespace com.bribevex.Context.UI
             }
             foreach (UIActorGroupList uActorGroupMessage in UIActorGroups)
             {
-                if (null != uActorGroupMessage)
+                if (null != uActorGroupMessage && null == newGroup)
                 {
                     uActorGroupMessage.Clear();
                 }
@@ -461,11 +461,11 @@ namespace com.bribevex.Context.UI
                         newGroup.name);
                     return;
                 }
-                if (null == UIActorGroups[(int)UIActorGroupType.Default])
+                if (null == UIActorGroups[(int)newGroup.UiActorGroupType])
                 {
-                    UIActorGroups[(int)UIActorGroupType.Default] = new UIActorGroupList();
+                    UIActorGroups[(int)newGroup.UiActorGroupType] = new UIActorGroupList();
                 }
-                UIActorGroups[(int)UIActorGroupType.Default].UIActorGroups.Add(newGroup);
+                UIActorGroups[(int)newGroup.UiActorGroupType].UIActorGroups.Add(newGroup);
                 return;
             }
 

@@ -214,7 +214,7 @@ namespace com.bribevex.Context.UI
             foreach (var tempUILoadState in ActiveUIViews)
             {
                 if (null==tempUILoadState || null == tempUILoadState.UIView)
-                    return;
+                    continue;
                 tempUILoadState.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
             }
             TickCached();
@@ -287,6 +287,8 @@ namespace com.bribevex.Context.UI
             if (!uiResourceLoader.IsSuccess)
             {
                 LogManager.LogError("无法加载预设" ,uiData.PrefabPath);
+                AbstractResourceLoader.Release(ref uiLoadState.UIResourceLoader);
+                GameObjectHelper.DestroyImmediate(instanceGo);
                 yield break;
             }
             uiResourceLoader.InstanceAsset.SetActive(false);

@@ -99,6 +99,7 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
                 {
                     SetAllRedPointFalseFromSelfId(point.NodeIdList[i]);
                 }
+                SetRedPointFalse(point.LastId);
             }
         }
 

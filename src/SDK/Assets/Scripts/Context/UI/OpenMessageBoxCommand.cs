@@ -32,7 +32,7 @@ namespace com.bribevex.Context.UI
 				this.TitleString = !string.IsNullOrEmpty(title) ? title : template.Title;
 				this.ContentString1 = !string.IsNullOrEmpty(content) ? content : template.Content1;
 				this.CurrencyTypeCount = currencyCount;
-				this.ContentString2 = !string.IsNullOrEmpty(content) ? content : template.Content2;
+				this.ContentString2 = template.Content2;
 				this.WarningContentString = !string.IsNullOrEmpty(warningContent) ? warningContent : template.WarningContent;
 
 				if (null == confirmAction)
