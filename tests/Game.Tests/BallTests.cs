@@ -342,6 +342,11 @@ namespace Game.Tests
                 Assert.DoesNotContain("Sphere(Clone)", screen);
             }
             Assert.Equal(2, TableBalls(second).Count);
+
+            // the account record: a login's password stays out of the saved preferences
+            Host.DataFolder = data;
+            new GameRecord().SaveAccoundInfo("player", "secret");
+            Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(data, "playerprefs.json")));
         }
 
         [Fact]

@@ -39,7 +39,18 @@ namespace Game.Tests
             Assert.Equal(20, data.GetTableLastData<TableTemplateRedPacketLevel>().Level);
             Assert.Equal(new[] { 2, 5, 10, 20 }, TableTemplateRedPacketLevel.RedPacketLevelList);
             Assert.True(ManagerMediator.ConfigManager.IdiomConstantsConfig.BallLevelEXPBase > 0);
-            Assert.NotNull(ConfigManager.AppInfoConfig.GetAppByBundleID(Application.identifier));
+            Assert.True(ConfigManager.AppInfoConfig.ExistBundleID(Application.identifier));
+            // a package that the app list lacks takes the built-in app info
+            var identifier = Host.Identifier;
+            Host.Identifier = "com.example.other";
+            try
+            {
+                Assert.Equal(60, ConfigManager.AppInfoConfig.GetAppRedTime());
+            }
+            finally
+            {
+                Host.Identifier = identifier;
+            }
         }
 
         [Fact]
@@ -71,6 +82,15 @@ namespace Game.Tests
             LoadData();
             Assert.Equal("当前余额：1.5元", ManagerMediator.TextDict.GetString(TextDictType.CurMoney, 1.5));
             Assert.Equal("观看视频({0}/{1})", ManagerMediator.TextDict.GetString(TextDictType.WatchVideoNumberButton));
+        }
+
+        /// <summary>StringUtils: rich-text colour tags and numbers written in Chinese with their units.</summary>
+        [Fact]
+        public void TextIsColouredAndNumbersAreWrittenWithUnits()
+        {
+            Assert.Equal("<color=#FFFF00>a</color>", "a".FormatColor(new Color(1f, 1f, 0f)));
+            Assert.Equal("<color=#FFFF00>a</color>", "a".FormatColor(StringUtils.Yellow));
+            Assert.Equal("一百二十三", StringUtils.ArabNumberToChn(123).Trim());
         }
     
         /// <summary>Table cells are parsed through StringUtils.ToEnum, which caches each enum's names under the type

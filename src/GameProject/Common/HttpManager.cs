@@ -64,7 +64,7 @@ namespace com.bribevex.Common
                     if (File.Exists(fileName))
                         File.Delete(fileName);
                 }
-                www = null;
+                www.Dispose();
             }
         }
 
@@ -75,7 +75,7 @@ namespace com.bribevex.Common
 
         private IEnumerator WWWDownload(string remoteConfigUrl, Action<string> action)
         {
-            var www = new WWW(remoteConfigUrl);
+            using var www = new WWW(remoteConfigUrl);
             yield return www;
             if (!string.IsNullOrEmpty(www.error) || string.IsNullOrEmpty(www.text))
             {

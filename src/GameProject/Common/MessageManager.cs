@@ -29,7 +29,7 @@ public class MessageManager : MonoBehaviour
 
     public void DispatchMessage(Message message)
     {
-        var jsonText = Encoding.Default.GetString(message.Payload);
+        var jsonText = Encoding.UTF8.GetString(message.Payload);
         var gameGCBase = JsonUtility.FromJson<ActivityGCBase>(jsonText);
         errorCode = gameGCBase.errorCode;
         if (errorCode != 0)

@@ -6,7 +6,7 @@ namespace com.bribevex.Common
     [Serializable]
     public class AccountSetting : JsonData
     {
-        public string LastPassword;
+        [NonSerialized] public string LastPassword; // 只留在内存, 不写入存档
         public string LastChannel;
         public SDKData SDKData;
     }

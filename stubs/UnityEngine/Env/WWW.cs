@@ -18,7 +18,7 @@ namespace UnityEngine
 
     // The request is made (with a 10 s timeout) in the constructor and reported done from the next frame on, as in
     // Unity a WWW is never done in the frame it is created; so runs repeat frame for frame.
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
@@ -54,6 +54,8 @@ namespace UnityEngine
         public byte[] bytes { get; } = new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
         public override bool keepWaiting => !isDone;
+        // The reply is read in the constructor: nothing is left to release.
+        public void Dispose() { }
 
         static HttpContent RawContent(byte[] postData, Dictionary<string, string> headers)
         {

@@ -14,7 +14,7 @@ namespace com.bribevex.Common
 
 		public bool IsEqual(String[] values)
 		{
-			if (Count > 0)
+			if (Count > 0 || values != null)
 			{
 				if (values == null || Count != values.Length)
 				{

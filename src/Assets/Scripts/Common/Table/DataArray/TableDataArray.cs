@@ -54,6 +54,10 @@ namespace com.bribevex.Common
 				catch (Exception exception)
 				{
 					LogManager.LogException(exception);
+                    for (int j = i; j < _maxCount; j++)
+                    {
+                        _mapElement.SkipField(s, lineIndex);
+                    }
                     return;
 				}
 			}

@@ -97,7 +97,7 @@ namespace com.bribevex.Common
 
         public const string Red = "#FF0000";
 
-        public const string Yellow = "#0000FF";
+        public const string Yellow = "#FFFF00";
 
         public const string White = "#FFFFFF";
 
@@ -258,7 +258,7 @@ namespace com.bribevex.Common
                 return string.Empty;
             }
 
-            return FormatColor(text, ColorUtility.ToHtmlStringRGB(color));
+            return FormatColor(text, "#" + ColorUtility.ToHtmlStringRGB(color));
         }
 
         public static string FormatColor(this string text, string color)
@@ -1272,7 +1272,7 @@ namespace com.bribevex.Common
         public static string ArabNumberToChn(decimal arab)
         {
 
-            return Regex.Replace(Regex.Replace(arab.ToString(CultureInfo.InvariantCulture), @"((?<=-|^)[^1-9]*)|((?'z'0)[0A-E]*((?=[1-9])|(?'-z'(?=[F-L\.]|$))))|((?'b'[F-L])(?'z'0)[0A-L]*((?=[1-9])|(?'-z'(?=[\.]|$))))", "${b}${z}"), ".", m => "负 空零一二三四五六七八九空空空空空空空分角十百千万亿兆京垓秭穰"[m.Value[0] - '-'].ToString());
+            return Regex.Replace(Regex.Replace(arab.ToString("#L#E#D#C#K#E#D#C#J#E#D#C#I#E#D#C#H#E#D#C#G#E#D#C#F#E#D#C#.0B0A", CultureInfo.InvariantCulture), @"((?<=-|^)[^1-9]*)|((?'z'0)[0A-E]*((?=[1-9])|(?'-z'(?=[F-L\.]|$))))|((?'b'[F-L])(?'z'0)[0A-L]*((?=[1-9])|(?'-z'(?=[\.]|$))))", "${b}${z}"), ".", m => "负 空零一二三四五六七八九空空空空空空空分角十百千万亿兆京垓秭穰"[m.Value[0] - '-'].ToString());
 
         }
 

@@ -4151,7 +4151,7 @@ namespace com.bribevex.Common
                 return path;
 
             int pointIndex = path.LastIndexOf('.');
-            if (pointIndex < 0)
+            if (pointIndex < 0 || pointIndex < path.LastIndexOfAny(new[] { StringUtils.DivideChar, StringUtils.RightDiagonalChar }))
                 return path;
 
             return path.Substring(0, pointIndex);
@@ -4191,7 +4191,7 @@ namespace com.bribevex.Common
         public static void DeleteUnityDirectory(string path)
         {
             DirectoryDelete(path, true);
-            FileUtils.FileDelete(Path.ChangeExtension(path, "meta"));
+            FileUtils.FileDelete(path + ".meta");
         }
 
         public static DirectoryInfo[] GetChildDirectorys(string path)

@@ -112,7 +112,9 @@ namespace com.bribevex.Common
             if (!ExistBundleID(bundleID))
             {
                 LogManager.LogError("bundleID is not found, ", bundleID);
-                return null;
+                var defaultInfo = new AppInfo();
+                defaultInfo.initDefaultData();
+                return defaultInfo;
             }
 
             return _bundleIDInfoDict[bundleID];

@@ -705,6 +705,8 @@ namespace com.bribevex.Common
                         var fileInfo = new FileInfo(_logFilePath[(int)type]);
                         if (fileInfo.Length > 1024 * 1024) // 1M
                         {
+                            while (File.Exists(Path.ChangeExtension(string.Format("{0}_{1}", Path.ChangeExtension(_logFilePath[(int)type], null), _logFileCount[(int)type]), "log")))
+                                _logFileCount[(int)type]++;
                             FileMove(_logFilePath[(int)type], Path.ChangeExtension(string.Format("{0}_{1}", Path.ChangeExtension(_logFilePath[(int)type], null), _logFileCount[(int)type]++), "log"));
                         }
                         break;
@@ -1243,7 +1245,7 @@ namespace com.bribevex.Common
                 }
                 notUseStrExcel.AppendLine(line);
             }
-            FileUtils.WriteAllText(_watchLogPath + "SpriteName.csv", notUseStrExcel.ToString());
+            FileUtils.WriteAllText(_watchLogPath + "AtlasName.csv", notUseStrExcel.ToString());
         }
     }
 }
