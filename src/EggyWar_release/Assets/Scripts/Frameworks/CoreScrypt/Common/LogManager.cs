@@ -714,7 +714,9 @@ namespace com.bribevex.Common
             }
             catch (IOException e)
             {
+                Application.logMessageReceived -= OutPutLog; // 写日志失败时不再回到这里
                 LogException(e);
+                Application.logMessageReceived += OutPutLog;
             }
         }
 
