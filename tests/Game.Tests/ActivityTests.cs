@@ -124,10 +124,25 @@ namespace Game.Tests
             var total = int.Parse(gains[2].Groups[2].Value);
             Assert.Matches("PlayerMoney\": *" + Regex.Escape((total / 100f).ToString(System.Globalization.CultureInfo.InvariantCulture)),
                 File.ReadAllText(Path.Combine(data, "playerprefs.json")));
+
+            // at level 2, with the HUD made anew (45 s behind a full-screen screen): its level and video packets follow the claims
+            using (var server = new ServerRun())
+            {
+                data = server.NewDataFolder();
+                File.WriteAllText(Path.Combine(data, "playerprefs.json"), "{\"Strings\": {\"1\": \"{\\\"Level\\\": 2}\"}}");
+                var hud = Screens(PlayerRun.RunWith(data, FlagOff, Start.Concat(new[]
+                {
+                    "click GeXingHua", "wait 45", "click BallGeXingHua/Panel/Close", "wait 1",
+                    "click LevelRedPacket", "wait 1", "click WaitOpen/Open", "wait 1", "click HaveOpen/Close",
+                    "click VideoRedPacket", "wait 1", "click WaitOpen/Open", "wait 1", "click HaveOpen/Close", "screen"
+                }).ToArray())).Last();
+                Assert.Equal("5关可领取", Text(hud, "LevelRedPacket/Tip"));
+                Assert.EndsWith("后开启", Text(hud, "VideoRedPacket/Tip/Value"));
+            }
         }
 
         // R3: below the tier the tip shows; the form shows the chosen tier, refuses an empty name and a 10-digit phone; a
-        // good form draws that tier from the balance and shows the order.
+        // good form draws that tier from the balance and shows the order; drawing the whole balance leaves 0 on the HUD.
         [Fact]
         public void R3_AWithdrawalIsRefusedBelowTheTierAndOnABadFormAndAGoodOneLowersTheBalance()
         {
@@ -146,6 +161,21 @@ namespace Game.Tests
                         "type FillInfo/Name 张三", "type FillInfo/Account zs@example.com", "type FillInfo/Phone 1380000000",
                         "click FillInfo/Submit", "screen", "type FillInfo/Phone 13800000000", "click FillInfo/Submit", "wait 1", "screen"
                     }).ToArray());
+
+                // the balance made exactly 1 yuan at the server; withdrawing it all leaves 0 on the HUD
+                var id = "{\"id\":\"" + Regex.Match(output, "\"id\":\"([^\"]+)\"").Groups[1].Value + "\"";
+                var rest = int.Parse(Regex.Matches(output, "\"redPackTotal\":(\\d+)").Last().Groups[1].Value);
+                while (rest < 100)
+                    rest = int.Parse(Regex.Match(Post(server, "redPack.htm?action=redPackGain", id + "}"), "\"redPackTotal\":(\\d+)").Groups[1].Value);
+                if (rest > 100)
+                    Post(server, "redPack.htm?action=redPackDraw",
+                        id + ",\"amount\":" + (rest - 100) + ",\"realName\":\"张三\",\"alipayAccount\":\"zs\",\"mobilePhone\":\"13800000000\"}");
+                var all = Screens(PlayerRun.RunWith(data, FlagOff, Start.Concat(withdraw).Concat(new[]
+                {
+                    "type FillInfo/Name 张三", "type FillInfo/Account zs@example.com", "type FillInfo/Phone 13800000000",
+                    "click FillInfo/Submit", "wait 1", "screen"
+                }).ToArray())).Last();
+                Assert.Equal("0元", Text(all, "BallMain/MyRed/Value"));
             }
             var screens = Screens(output);
             Assert.Equal("红包金额达到1.00元方可提现", Text(screens[0], "CashTips/Panel/Tip"));
@@ -342,6 +372,17 @@ namespace Game.Tests
             Assert.Equal("5.00%", Text(screens[0], "Process/txProcess"));
             Assert.Equal("幸运玩家A", Text(screens[0], "GetXingElementView (1)/txName"));
             Assert.DoesNotContain(screens[0], p => p.Contains("GetXingElementView (2)"));
+
+            // a second update on the same screen measures the progress bar against its full width (100), not the shrunk one
+            var view = new UnityEngine.GameObject("Dividend").AddComponent<com.bribevex.Activity.DividendUIView>();
+            view.txYDayIc = view.txHstyIc = view.txDividendIc = view.txTotalNum = view.txTOutNum = view.txTdOutNum = view.txProcess =
+                view.gameObject.AddComponent<UnityEngine.UI.Text>();
+            view.imgProcessMask = new UnityEngine.GameObject("Mask").AddComponent<UnityEngine.RectTransform>();
+            view.getXingViews = new com.bribevex.Activity.CarGetXingElementView[0];
+            var bonus = new com.bribevex.Activity.GCDailyBonus { bonusProgress = 50, newRankList = new com.bribevex.Activity.ActivityInfo.RankList[0] };
+            view.SetItem(bonus);
+            view.SetItem(bonus);
+            Assert.Equal(50f, view.imgProcessMask.rect.width);
         }
 
         // R10: timed gold pays its gold, then counts down five minutes before it can be claimed again; daily gold vibrates.

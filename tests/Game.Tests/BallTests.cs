@@ -352,11 +352,11 @@ namespace Game.Tests
         [Fact]
         public void R12_WithTheFlagOffVideosAndInterstitialsRunTheAdsAndTheBannerReloads()
         {
-            string output;
+            string output, data;
             using (var server = new ServerRun())
             {
                 // a red packet may replace the "2" and pop up before the level-up (closed, if it comes)
-                var data = SavedGame(new { Level = 3, Progress = 2, BallDatas = new[] { Ball(5, -1), Ball(5, 1), Ball(1, 2, 5) } },
+                data = SavedGame(new { Level = 3, Progress = 2, BallDatas = new[] { Ball(5, -1), Ball(5, 1), Ball(1, 2, 5) } },
                     server.NewDataFolder());
                 output = PlayWithFlagOff(data,
                     "contact ballContainer/Sphere(Clone)#2 ballContainer/Sphere(Clone)#3", "wait 8", "click WaitOpen/Close", "wait 1",
@@ -375,6 +375,8 @@ namespace Game.Tests
             Assert.True(output.IndexOf("show rewarded video") < output.IndexOf("Report:Reward rewardSuccess,refresh"));
             Assert.Equal("64", Target(screens[1]));
             Assert.Equal("x30", Own(screens[1], "BallNum"));
+            // the video is counted in the saved game details
+            Assert.Equal(1, Saved(data, "GameDetailSaveFile").GetProperty("totalAdsWatched").GetInt32());
             // the banner shown at start is reloaded 50 s later
             Assert.True(Regex.Matches(output, "onAdLoad :banner").Count >= 2);
         }

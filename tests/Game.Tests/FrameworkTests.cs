@@ -77,12 +77,20 @@ namespace Game.Tests
             int delayed = 0, looped = 0, midnight = 0;
             ManagerMediator.TaskQueueManager.DelayAction(() => delayed++, 1f);
             ManagerMediator.TaskQueueManager.LoopAction(() => looped++, 0.5f, true, "F5Loop");
-            ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() => midnight++);
+            var observer = ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() => midnight++);
             void Run(float seconds)
             {
                 for (float t = 0; t < seconds; t += 0.1f) Singleton<CommonManager>.Instance.Tick(0.1f);
             }
 
+            // the observer's name finds its next refresh: 1.5 s to go; one refreshed yesterday is due now (at most a day ago)
+            Assert.Equal(1, ManagerMediator.DailyRefreshTimeManager.GetNextRefreshIntervalTime(observer));
+            var yesterday = time.ServerTime - 86400000L;
+            Assert.InRange(ManagerMediator.DailyRefreshTimeManager.GetNextRefreshIntervalTime(
+                ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() => { }, yesterday)), -86400, 0);
+            ManagerMediator.CentreServerSystemTimeManager.ServerTime = time.ServerTime;
+            Assert.InRange(ManagerMediator.CentreServerDailyRefreshTimeManager.GetNextRefreshIntervalTime(
+                ManagerMediator.CentreServerDailyRefreshTimeManager.AddZeroObserver(() => { }, yesterday)), -86400, 0);
             Run(0.9f);
             Assert.Equal((0, 0), (delayed, midnight));
             Run(0.8f);

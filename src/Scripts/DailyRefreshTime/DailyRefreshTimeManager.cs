@@ -19,13 +19,13 @@ namespace com.bribevex.Common
             }
         }
 
-        public void AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
         {
             string key = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             if (int.MaxValue == ManagerMediator.SystemTimeManager.ServerTime)
             {
                 LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
-                return;
+                return null;
             }
 
             var lastTime = int.MaxValue != lastRefreshTimeFunc ? lastRefreshTimeFunc : ManagerMediator.SystemTimeManager.ServerTime;
@@ -59,11 +59,12 @@ namespace com.bribevex.Common
                 _observers[key].TimeSpans = new WeekTimeSpanOfDayArray(timeSpans);
                 _observers[key].ActionPairs.Add(refreshAction2);
             }
+            return key;
         }
 
-        public void AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
         {
-            AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
+            return AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
         }
 
         public void Tick()
@@ -109,7 +110,7 @@ namespace com.bribevex.Common
                     {
                         if (ts > actionP.LastRefreshTime && ts < ManagerMediator.SystemTimeManager.ServerTime)
                         {
-                            return (long)(ts * 0.001f);
+                            return ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(ts);
                         }
                     }
                 }

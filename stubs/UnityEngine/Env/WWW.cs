@@ -54,7 +54,7 @@ namespace UnityEngine
         public byte[] bytes { get; } = new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
         public override bool keepWaiting => !isDone;
-        // The reply is read in the constructor: nothing is left to release.
+        // The reply is read in the constructor: nothing is left to abort or release.
         public void Dispose() { }
 
         static HttpContent RawContent(byte[] postData, Dictionary<string, string> headers)

@@ -40,6 +40,11 @@ public class LevelRedPacket : MonoBehaviour
     {
     }
 
+    private void OnDestroy()
+    {
+        Singleton<NResponder>.Instance.removeEventListener("levelRedPackRefresh", RefreshUI);
+    }
+
     private void ClaimClick()
     {
         ManagerMediator.AudioManager.PlayAudio(AudioId.Button);

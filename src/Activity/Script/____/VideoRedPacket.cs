@@ -43,6 +43,12 @@ public class VideoRedPacket : MonoBehaviour
     {
     }
 
+    private void OnDestroy()
+    {
+        Singleton<NResponder>.Instance.removeEventListener("videoRefreshUI", RefreshUI);
+        Singleton<CountDownTimeManager>.Instance.RemoveFromTimeCalc("vedioRedPacket");
+    }
+
     private void ClaimClick()
     {
         ManagerMediator.AudioManager.PlayAudio(AudioId.Button);

@@ -42,13 +42,13 @@ namespace com.bribevex.Common
             }
         }
 
-        public void AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
         {
             var guid = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             if (int.MaxValue == ManagerMediator.CentreServerSystemTimeManager.ServerTime)
             {
                 LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
-                return;
+                return null;
             }
             long lastRefreshTime = int.MaxValue != lastRefreshTimeFunc ? lastRefreshTimeFunc : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
             var startTime = TimeSpan.Parse(timeString);
@@ -78,11 +78,12 @@ namespace com.bribevex.Common
                 _observers[guid].TimeSpans = new WeekTimeSpanOfDayArray(timeSpanOfDayArray);
                 _observers[guid].ActionPairs.Add(action);
             }
+            return guid;
         }
 
-        public void AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
         {
-            AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
+            return AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
         }
 
         public void Tick()
@@ -155,7 +156,7 @@ namespace com.bribevex.Common
                 {
                     if (todayResetTime > refreshAction.LastRefreshTime && todayResetTime < ManagerMediator.CentreServerSystemTimeManager.ServerTime)
                     {
-                        return (long)(todayResetTime * 0.001f);
+                        return ManagerMediator.CentreServerSystemTimeManager.GetCurrentTimeToTargerTime(todayResetTime);
                     }
                 }
             }

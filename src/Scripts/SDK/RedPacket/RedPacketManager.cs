@@ -344,7 +344,7 @@ namespace com.bribevex.SDK.RedPacket
             if (!NetworkManager.HasBufferedMessage())
                 return;
             var message = NetworkManager.GetBufferedMessage();
-            string txt = System.Text.Encoding.Default.GetString(message.Payload);
+            string txt = System.Text.Encoding.UTF8.GetString(message.Payload);
             if (isOpenLog)
             {
                 Debug.Log("收到服务器消息->" + message.Type);
@@ -593,8 +593,8 @@ namespace com.bribevex.SDK.RedPacket
             string id = PlayerPrefs.GetString("PlayerId", "");
             if (_num <= 0)
             {
-                cashNum.text = PlayerPrefs.GetFloat(id + "PlayerMoney", 0) + "元";
-                playerMoney = PlayerPrefs.GetFloat(id + "PlayerMoney", 0);
+                cashNum.text = "0元";
+                playerMoney = 0;
                 PlayerPrefs.SetFloat(id + "PlayerMoney", 0);
             }
             else

@@ -46,10 +46,12 @@ namespace com.bribevex.SDK.Http
             if (!www.isDone || !string.IsNullOrEmpty(www.error))
             {
                 LogManager.LogError("NetworkManager", type, url, www.isDone ? www.error : "timeout");
+                www.Dispose();
                 errorHandlerAction?.Invoke();
                 yield break;
             }
             _bufferedMessages.Enqueue(new Message { Type = type, Payload = www.bytes });
+            www.Dispose();
         }
 
         public static string GetUDID()

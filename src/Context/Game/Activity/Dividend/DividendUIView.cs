@@ -79,7 +79,7 @@ namespace com.bribevex.Activity
             txTotalNum.text = data.bonusPerson.ToString();
             txTOutNum.text = data.newPerson.ToString();
             txTdOutNum.text = data.waitPerson.ToString();
-            processFullWidth = imgProcessMask.rect.width;
+            if (processFullWidth <= 0) processFullWidth = imgProcessMask.rect.width;
             RectTransformHelper.SetProgress(imgProcessMask, data.bonusProgress, 100, processFullWidth);
             txProcess.text = data.bonusProgress.ToString("f2") + "%";
             for (var i = 0; i < data.newRankList.Length; i++)

@@ -150,6 +150,7 @@ namespace com.bribevex.Context.Game.GuangBo
                 }
 
                 _currentPlayingGuangBoInfo = DefaultChannelGuangBoInfos[_defaultGuangBoInfoIndex];
+                int firstIndex = _defaultGuangBoInfoIndex;
 
                 while (!Singleton<Context.Game.Login.LoginModel>.Instance.IsGuangBoShow && 
                        _currentPlayingGuangBoInfo.IsClientGuangBo && _currentPlayingGuangBoInfo.IsCanControl)
@@ -158,6 +159,12 @@ namespace com.bribevex.Context.Game.GuangBo
                     if (DefaultChannelGuangBoInfos.Count == _defaultGuangBoInfoIndex)
                     {
                         _defaultGuangBoInfoIndex = 0;
+                    }
+                    // 转了一圈也没有可播放的
+                    if (_defaultGuangBoInfoIndex == firstIndex)
+                    {
+                        _currentPlayingGuangBoInfo = null;
+                        return;
                     }
                     _currentPlayingGuangBoInfo = DefaultChannelGuangBoInfos[_defaultGuangBoInfoIndex];
                 }

@@ -95,7 +95,7 @@ namespace com.bribevex.Activity
                     InitLocalData();
                 }
             }
-            else
+            // 跨天刷新: 无论存档是否读到都要做
             {
                 if (!ManagerMediator.SystemTimeManager.IsToday(localActivityData.videoRedPacketData.lastClaimTime))
                 {
@@ -188,7 +188,7 @@ namespace com.bribevex.Activity
             get { return Singleton<BallModel>.Instance.Level; }
             set { gameLevel = value; }
         }
-        private int totalAdsWatched = 0;
+        [SerializeField] private int totalAdsWatched = 0;
         public int TotalAdsWatched
         {
             get { return totalAdsWatched; }
@@ -203,7 +203,7 @@ namespace com.bribevex.Activity
             }
         }
 
-        private long createTime;
+        [SerializeField] private long createTime;
 
         public long CreateTime
         {

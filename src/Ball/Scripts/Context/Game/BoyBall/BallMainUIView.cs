@@ -140,7 +140,7 @@ namespace com.bribevex.Context.Game.Ball
             SetBallNum();
             SetItem();
             SetBeginnerGuid(false);
-            Panel.transform.localScale = Vector2.one;
+            Panel.transform.localScale = Vector3.one;
             GameObjectHelper.SetActiveSilent(NoScale, true);
             Model.RestartCheckRedPackageTime();
             GameObjectHelper.SetActiveSilent(MyRed.gameObject, !Model.IsNotShowRed());

@@ -11,7 +11,7 @@ namespace com.bribevex.Context.Game3D.constants
 
 		public static string[] numberList = {"1", "2", "4", "8", "16", "32", "64", "128", "256", "512"};
 		
-		public static string[] unitListBase = {"", "K", "M", "G", "T", "P", "E", "Y", "Z"};
+		public static string[] unitListBase = {"", "K", "M", "G", "T", "P", "E", "Z", "Y"};
 		
 		public static string[] unitListBaseBanshu = {"", "千", "万", "亿"};
 		

@@ -308,6 +308,11 @@ public class Game3DControl : MonoBehaviour
                 eff.transform.position = waitBallObj.transform.position;
                 eff.GetComponent<ParticleSystem>().Play();
                 deleteBall(waitBallObj);
+                if (waitBallObj == waitBall)
+                {
+                    waitBall = null;
+                    StartCoroutine(DelayCall());
+                }
             }
 
         }
@@ -813,6 +818,7 @@ public class Game3DControl : MonoBehaviour
             }
             if (removeBallControl.isNewBall)
             {
+                waitBall = null;
                 createBallhandler(null);
             }
             deleteBall(removeNode);

@@ -28,6 +28,16 @@ namespace com.bribevex.Context.Game3D.responder
             }
 
         }
+        //移除事件 (只移除同一个回调)
+        public void removeEventListener(string eventName, Action<ArrayList> callback)
+        {
+            this.init();
+            Action<ArrayList> listener;
+            if (this._map.TryGetValue(eventName, out listener) && listener == callback)
+            {
+                this._map.Remove(eventName);
+            }
+        }
         //派发事件
         public void dispatchEvent(string eventName, ArrayList arr)
         {

@@ -49,6 +49,7 @@ namespace com.bribevex.Context.Game3D.manager
 
             poolList = new List<GameObject>();
             poolList.Add(obj);
+            obj.transform.parent = null;
             instanceMap.Add(path, poolList);
             return;
         }
