@@ -210,8 +210,7 @@ namespace com.bribevex.Common
             {
                 if (str.Length < YLimit)
                 {
-                    int total = Wlenght - 1;
-                    return str.Substring(0, str.Length - total) + "W";
+                    return str.Substring(0, str.Length - (Wlenght - 1)) + "W";
                 }
                 else
                 {
@@ -344,8 +343,7 @@ namespace com.bribevex.Common
         /// </summary>
         public static string EmojiShield(this string sourceText)
         {
-            var outString = Regex.Replace(sourceText, @"\p{Cs}", "");
-            return outString;
+            return Regex.Replace(sourceText, @"\p{Cs}", "");
         }
         //  获取字符宽度 单位像素
         public static void GetStrWight(this string sourceText, string fontPath, int fontSize, Action<int> action = null)
@@ -395,8 +393,7 @@ namespace com.bribevex.Common
         }
         public static string FilterSpaceStr(string sourcestr)
         {
-            var matches = new Regex("\\s{1,}", RegexOptions.IgnoreCase).Replace(sourcestr, string.Empty).Trim();
-            return matches;
+            return new Regex("\\s{1,}", RegexOptions.IgnoreCase).Replace(sourcestr, string.Empty).Trim();
         }
         private static readonly Regex _textRegex = new Regex(@"<c=(.+?)&(.+?)>", RegexOptions.Singleline);
 
@@ -461,8 +458,7 @@ namespace com.bribevex.Common
         /// </summary>
         public static string ShieldColorChars(this string sourceText)
         {
-            var matches = new Regex(@"<color=#([0-9a-fA-F]+|red|green|blue|black|yellow|white)>|</color>", RegexOptions.Singleline).Replace(sourceText.UITextToUnity(), "");
-            return matches;
+            return new Regex(@"<color=#([0-9a-fA-F]+|red|green|blue|black|yellow|white)>|</color>", RegexOptions.Singleline).Replace(sourceText.UITextToUnity(), "");
         }
 
         /// <summary>
