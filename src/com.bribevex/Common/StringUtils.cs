@@ -747,7 +747,7 @@ namespace com.bribevex.Common
         public static int ToInt(this string str)
         {
             int value = 0;
-            bool signed = true;
+            bool positive = true;
 
             for (int i = 0; i < str.Length; ++i)
             {
@@ -755,7 +755,7 @@ namespace com.bribevex.Common
                 {
                     if (i == 0)
                     {
-                        signed = false;
+                        positive = false;
                     }
                     else
                     {
@@ -776,7 +776,7 @@ namespace com.bribevex.Common
                 }
             }
 
-            if (!signed)
+            if (!positive)
             {
                 value = -value;
             }
@@ -787,7 +787,7 @@ namespace com.bribevex.Common
         public static bool TryToInt(this string str, out int value)
         {
             value = 0;
-            bool signed = true;
+            bool positive = true;
 
             for (int i = 0; i < str.Length; ++i)
             {
@@ -795,7 +795,7 @@ namespace com.bribevex.Common
                 {
                     if (i == 0)
                     {
-                        signed = false;
+                        positive = false;
                     }
                     else
                     {
@@ -816,7 +816,7 @@ namespace com.bribevex.Common
                 }
             }
 
-            if (!signed)
+            if (!positive)
             {
                 value = -value;
             }
@@ -888,7 +888,7 @@ namespace com.bribevex.Common
         public static long ToLong(this string str)
         {
             long value = 0;
-            bool signed = true;
+            bool positive = true;
 
             for (int i = 0; i < str.Length; ++i)
             {
@@ -896,7 +896,7 @@ namespace com.bribevex.Common
                 {
                     if (i == 0)
                     {
-                        signed = false;
+                        positive = false;
                     }
                     else
                     {
@@ -917,7 +917,7 @@ namespace com.bribevex.Common
                 }
             }
 
-            if (!signed)
+            if (!positive)
             {
                 value = -value;
             }
@@ -956,7 +956,7 @@ namespace com.bribevex.Common
         public static float ToFloat(this string str)
         {
             float value = 0.0f;
-            bool signed = true;
+            bool positive = true;
             float powValue = 0.0f;
             for (int i = 0; i < str.Length; ++i)
             {
@@ -964,7 +964,7 @@ namespace com.bribevex.Common
                 {
                     if (i == 0)
                     {
-                        signed = false;
+                        positive = false;
                     }
                     else
                     {
@@ -1002,7 +1002,7 @@ namespace com.bribevex.Common
                 }
             }
 
-            if (!signed)
+            if (!positive)
             {
                 value = -value;
             }
