@@ -800,8 +800,7 @@ namespace com.bribevex.Common
             var files = dirInfo.GetFiles();
             foreach (var file in files)
             {
-                var tempPath = Path.Combine(destDirName, file.Name);
-                file.CopyTo(tempPath, false);
+                file.CopyTo(Path.Combine(destDirName, file.Name), false);
             }
         }
 
@@ -899,8 +898,7 @@ namespace com.bribevex.Common
                 return null;
             }
 
-            var tempFileName = Path.GetFileName(fileName);
-            if (_logFileLocker.TryGetValue(tempFileName, out locker))
+            if (_logFileLocker.TryGetValue(Path.GetFileName(fileName), out locker))
             {
                 return locker;
             }
@@ -932,9 +930,8 @@ namespace com.bribevex.Common
         private readonly Dictionary<StopWatchType, Stopwatch> _stopwatchDict;
 
         private readonly Dictionary<string, Stopwatch> _singleStepStopWatches;
-        public void GetObjAtlas(GameObject t, UIDefine.Name name)
+        public void GetObjAtlas(GameObject target, UIDefine.Name name)
         {
-            GameObject target = t;
             Image[] images = target.GetComponentsInChildren<Image>();
             List<string> atliasNameList = new List<string>();
             foreach (var item in images)
@@ -971,9 +968,8 @@ namespace com.bribevex.Common
 
             _watchLogList.Add(logactiveAtlas);
 
-            UIDefine.Name uiNameEnum = name;
             KeyValuePair<Type, GameObject> pair;
-            if (!UIDefine.NameDefineDict.TryGetValue(uiNameEnum, out pair))
+            if (!UIDefine.NameDefineDict.TryGetValue(name, out pair))
             {
                 LogError(name, "没有定义类型");
             }
@@ -1018,7 +1014,7 @@ namespace com.bribevex.Common
                 {
                     stringBuilder.AppendLine(current.Value.GetFileContent());
                 }
-                FileUtils.WriteAllText("" + _watchLogPath + _watchLogName + ".csv", stringBuilder.ToString());
+                FileUtils.WriteAllText(_watchLogPath + _watchLogName + ".csv", stringBuilder.ToString());
             }
             catch (IOException e2)
             {
@@ -1031,8 +1027,7 @@ namespace com.bribevex.Common
             try
             {
                 StringBuilder stringBuilder = new StringBuilder();
-                string value = "预设体名字\tsetPassCalls\tTotal DrawCall\tBatch\tStatic Batch DC\tStatic Batch\tDynamicBatch DC\tDynamicBatch\tTri\tVer\tAnimationsCout";
-                stringBuilder.AppendLine(value);
+                stringBuilder.AppendLine("预设体名字\tsetPassCalls\tTotal DrawCall\tBatch\tStatic Batch DC\tStatic Batch\tDynamicBatch DC\tDynamicBatch\tTri\tVer\tAnimationsCout");
                 foreach (DictionaryEntry dictionaryEntry in DrawCallList)
                 {
                     stringBuilder.AppendLine((string)dictionaryEntry.Value);
