@@ -960,9 +960,9 @@ namespace com.bribevex.Common
                 }
             }
             string atliasNameListString = string.Empty;
-            foreach (var m in atliasNameList)
+            foreach (var atlasName in atliasNameList)
             {
-                atliasNameListString = atliasNameListString + "+++" + m;
+                atliasNameListString = atliasNameListString + "+++" + atlasName;
             }
             string logactiveAtlas = "预设体名字:" + target + "图集数量:" + atliasNameList.Count + "图集的名字:" + atliasNameListString;
 
@@ -1016,9 +1016,9 @@ namespace com.bribevex.Common
                 }
                 FileUtils.WriteAllText(_watchLogPath + _watchLogName + ".csv", stringBuilder.ToString());
             }
-            catch (IOException e2)
+            catch (IOException e)
             {
-                LogException(e2);
+                LogException(e);
             }
             this.SaveFpsData();
         }
@@ -1074,11 +1074,11 @@ namespace com.bribevex.Common
                     continue;
                 }
                 Image[] images = gameObject.GetComponentsInChildren<Image>(true);
-                foreach (var mapping in images)
+                foreach (var image in images)
                 {
-                    if (mapping.sprite != null && !string.IsNullOrEmpty(mapping.sprite.name))
+                    if (image.sprite != null && !string.IsNullOrEmpty(image.sprite.name))
                     {
-                        SpriteId spriteId = StringUtils.ToEnum(mapping.sprite.name, TypeUtils.GetEnumInvalid<SpriteId>());
+                        SpriteId spriteId = StringUtils.ToEnum(image.sprite.name, TypeUtils.GetEnumInvalid<SpriteId>());
                         if (spriteId == TypeUtils.GetEnumInvalid<SpriteId>())
                         {
                             continue;
@@ -1122,9 +1122,9 @@ namespace com.bribevex.Common
                 //e.g	Textures/atlas/base/atlas_static.spriteatlas	(Assets/Resources/Textures/atlas/base/atlas_static.spriteatlas)
                 string AtlasNameString = table.AtlasResourcePath.Split('/')[2];
                 string line = AtlasNameString + "\t" + strname.Key + "\t" + strname.Value.Count;
-                foreach (var klist in strname.Value)
+                foreach (var prefabName in strname.Value)
                 {
-                    line += "\t" + klist;
+                    line += "\t" + prefabName;
                 }
                 notUseStrExcel.AppendLine(line);
             }
@@ -1134,9 +1134,9 @@ namespace com.bribevex.Common
             if (allSpriteLst.Count > 0)
             {
                 string tempNotUseStr = allSpriteLst.Count + "个尚未使用的图片\t";
-                foreach (var ks in allSpriteLst)
+                foreach (var spriteId in allSpriteLst)
                 {
-                    tempNotUseStr = tempNotUseStr + "\n" + ks.ToString();
+                    tempNotUseStr = tempNotUseStr + "\n" + spriteId.ToString();
                 }
                 notUseStrExcel.AppendLine(tempNotUseStr);
             }
@@ -1195,11 +1195,11 @@ namespace com.bribevex.Common
                     continue;
                 }
                 Image[] images = gameObject.GetComponentsInChildren<Image>();
-                foreach (var mapping in images)
+                foreach (var image in images)
                 {
-                    if (mapping.sprite != null && !string.IsNullOrEmpty(mapping.sprite.name))
+                    if (image.sprite != null && !string.IsNullOrEmpty(image.sprite.name))
                     {
-                        SpriteId spriteId = StringUtils.ToEnum(mapping.sprite.name, TypeUtils.GetEnumInvalid<SpriteId>());
+                        SpriteId spriteId = StringUtils.ToEnum(image.sprite.name, TypeUtils.GetEnumInvalid<SpriteId>());
                         if (spriteId == TypeUtils.GetEnumInvalid<SpriteId>())
                         {
                             continue;
@@ -1236,9 +1236,9 @@ namespace com.bribevex.Common
             foreach (var strname in spriteNameOwnPerfabs)
             {
                 string line = strname.Key + "\t" + strname.Value.Count;
-                foreach (var klist in strname.Value)
+                foreach (var prefabName in strname.Value)
                 {
-                    line += "\t" + klist;
+                    line += "\t" + prefabName;
                 }
                 notUseStrExcel.AppendLine(line);
             }
