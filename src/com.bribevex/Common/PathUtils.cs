@@ -3779,12 +3779,12 @@ namespace com.bribevex.Common
             return CombinePath(ResourcesAssetPath, resourcePath);
         }
 
-        public static string GetPrefabPathFromResourcePath(string assetPath)
+        public static string GetPrefabPathFromResourcePath(string resourcePath)
         {
-            if (!assetPath.StartsWith(PrefabsResourcePath))
+            if (!resourcePath.StartsWith(PrefabsResourcePath))
                 return String.Empty;
 
-            return Path.ChangeExtension(assetPath, null).Substring(PrefabsResourcePath.Length).TrimStart('/');
+            return Path.ChangeExtension(resourcePath, null).Substring(PrefabsResourcePath.Length).TrimStart('/');
         }
 
         public static string GetResourcePathFromPrefabPath(string prefabPath)
