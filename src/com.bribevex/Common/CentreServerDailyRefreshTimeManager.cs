@@ -42,7 +42,7 @@ namespace com.bribevex.Common
             }
         }
 
-        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTime = int.MaxValue)
         {
             var guid = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             if (int.MaxValue == ManagerMediator.CentreServerSystemTimeManager.ServerTime)
@@ -50,7 +50,7 @@ namespace com.bribevex.Common
                 LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
                 return null;
             }
-            long lastRefreshTime = int.MaxValue != lastRefreshTimeFunc ? lastRefreshTimeFunc : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
+            long lastTime = int.MaxValue != lastRefreshTime ? lastRefreshTime : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
             var startTime = TimeSpan.Parse(timeString);
             var timeSpanOfDayArray = new TimeSpanOfDayArray(new List<TimeSpanOfDayArrayElement>
             {
@@ -62,7 +62,7 @@ namespace com.bribevex.Common
             });
             var action = new RefreshData.RefreshAction
             {
-                LastRefreshTime = lastRefreshTime,
+                LastRefreshTime = lastTime,
                 Action = refreshAction
             };
             if (!_observers.ContainsKey(guid))
@@ -81,9 +81,9 @@ namespace com.bribevex.Common
             return guid;
         }
 
-        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long lastRefreshTime = int.MaxValue)
         {
-            return AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
+            return AddObserver("00:00:03", refreshAction, lastRefreshTime);
         }
 
         public void Tick()

@@ -50,14 +50,14 @@ namespace com.bribevex.Common
 
         private IEnumerator TickAsync()
         {
-            var names = new List<KeyValuePair<string, CountDown>>();
+            var snapshot = new List<KeyValuePair<string, CountDown>>();
             while (_countDowns.Count > 0)
             {
                 yield return null;
                 _clock += Time.deltaTime;
-                names.Clear();
-                names.AddRange(_countDowns);
-                foreach (var pair in names)
+                snapshot.Clear();
+                snapshot.AddRange(_countDowns);
+                foreach (var pair in snapshot)
                 {
                     Report(pair.Key, pair.Value);
                 }

@@ -19,7 +19,7 @@ namespace com.bribevex.Common
             }
         }
 
-        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTime = int.MaxValue)
         {
             string key = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             if (int.MaxValue == ManagerMediator.SystemTimeManager.ServerTime)
@@ -28,7 +28,7 @@ namespace com.bribevex.Common
                 return null;
             }
 
-            var lastTime = int.MaxValue != lastRefreshTimeFunc ? lastRefreshTimeFunc : ManagerMediator.SystemTimeManager.ServerTime;
+            var lastTime = int.MaxValue != lastRefreshTime ? lastRefreshTime : ManagerMediator.SystemTimeManager.ServerTime;
             TimeSpan ts = TimeSpan.Parse(timeString);
             TimeSpanOfDayArray timeSpans = new TimeSpanOfDayArray(new List<TimeSpanOfDayArrayElement>
             {
@@ -38,7 +38,7 @@ namespace com.bribevex.Common
                     Valid = true
                 }
             });
-            RefreshData.RefreshAction refreshAction2 = new RefreshData.RefreshAction
+            RefreshData.RefreshAction newAction = new RefreshData.RefreshAction
             {
                 LastRefreshTime = lastTime,
                 Action = refreshAction
@@ -50,21 +50,21 @@ namespace com.bribevex.Common
                     TimeSpans = new WeekTimeSpanOfDayArray(timeSpans),
                     ActionPairs = new List<RefreshData.RefreshAction>
                     {
-                        refreshAction2
+                        newAction
                     }
                 });
             }
             else
             {
                 _observers[key].TimeSpans = new WeekTimeSpanOfDayArray(timeSpans);
-                _observers[key].ActionPairs.Add(refreshAction2);
+                _observers[key].ActionPairs.Add(newAction);
             }
             return key;
         }
 
-        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = int.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long lastRefreshTime = int.MaxValue)
         {
-            return AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
+            return AddObserver("00:00:00", refreshAction, lastRefreshTime);
         }
 
         public void Tick()
@@ -104,13 +104,13 @@ namespace com.bribevex.Common
 
             foreach (var element in refreshData.TimeSpans.Elements)
             {
-                if (ManagerMediator.SystemTimeManager.TryGetTodayResetTime(element.TimeSpan, out var ts))
+                if (ManagerMediator.SystemTimeManager.TryGetTodayResetTime(element.TimeSpan, out var todayResetTime))
                 {
                     foreach (var actionP in refreshData.ActionPairs)
                     {
-                        if (ts > actionP.LastRefreshTime && ts < ManagerMediator.SystemTimeManager.ServerTime)
+                        if (todayResetTime > actionP.LastRefreshTime && todayResetTime < ManagerMediator.SystemTimeManager.ServerTime)
                         {
-                            return ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(ts);
+                            return ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(todayResetTime);
                         }
                     }
                 }

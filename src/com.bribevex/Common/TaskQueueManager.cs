@@ -76,9 +76,9 @@ namespace com.bribevex.Common
                 }
                 return null;
             }
-            var task = Create(groupName).AddTaskQueue(start, null, end, isEnd);
-            task.Start();
-            return task;
+            var taskQueue = Create(groupName).AddTaskQueue(start, null, end, isEnd);
+            taskQueue.Start();
+            return taskQueue;
         }
 
         [IDTag(1)]
