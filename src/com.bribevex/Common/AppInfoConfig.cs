@@ -251,20 +251,20 @@ namespace com.bribevex.Common
             var localV = Version.GetAndroidAppVersion();
             var nv = ConfigManager.AppInfoConfig.GetAppNextVersion();
             var nvs = ConfigManager.AppInfoConfig.GetAppNextVersions();
-            var f = false;
+            var isNextVersion = false;
             if (localV.Equals(nv))
             {
-                f = true;
+                isNextVersion = true;
             }
             else
             {
                 if (nvs.Contains(localV))
                 {
-                    f = true;
+                    isNextVersion = true;
                 }
             }
-            LogManager.LogWarning("next version : " + nv + ", nexts : " + nvs + ", f : " + f.ToString());
-            return f;
+            LogManager.LogWarning("next version : " + nv + ", nexts : " + nvs + ", f : " + isNextVersion.ToString());
+            return isNextVersion;
         }
 
         public bool IsAndroidNextVersion()

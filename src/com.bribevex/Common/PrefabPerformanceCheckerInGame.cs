@@ -24,29 +24,29 @@ namespace com.bribevex.Common
 
             //战斗中的场景特效关卡物件
             var sceneTransforms = TransformHelper.GetComponentsByNames<Transform>(ContextEntranceUtils.EntranceRoot.transform, new[] { "BFX_", "UIFX_", "SceneFX_", "ScenesFX_" }, false, true, true);
-            foreach (var componentsByName in sceneTransforms)
+            foreach (var effectTransform in sceneTransforms)
             {
-                if (componentsByName.parent.name.StartsWith("SceneFX_"))
+                if (effectTransform.parent.name.StartsWith("SceneFX_"))
                 {
                     continue;
                 }
-                if (componentsByName.parent.name.StartsWith("ScenesFX_"))
+                if (effectTransform.parent.name.StartsWith("ScenesFX_"))
                 {
                     continue;
                 }
 
-                var report = _reports.Find(report => string.Compare(report.Name, componentsByName.name, StringComparison.Ordinal) == 0);
+                var report = _reports.Find(report => string.Compare(report.Name, effectTransform.name, StringComparison.Ordinal) == 0);
                 if (report == null)
                 {
                     report = new EffectPerformanceReport()
                     {
-                        Name = componentsByName.name
+                        Name = effectTransform.name
                     };
                     _reports.Add(report);
                 }
 
                 report.PrefabCount++;
-                var particleSystems = componentsByName.GetComponentsInChildren<ParticleSystem>();
+                var particleSystems = effectTransform.GetComponentsInChildren<ParticleSystem>();
                 foreach (var particleSystem in particleSystems)
                 {
                     report.TotalParticleCount += particleSystem.particleCount;
@@ -55,31 +55,31 @@ namespace com.bribevex.Common
             }
 
             //加载UI的特效
-            var componentsByNames = TransformHelper.GetComponentsByNames<Transform>(UnitySingletonPersistent<UnitySDKManager>.Instance.transform,
+            var uiTransforms = TransformHelper.GetComponentsByNames<Transform>(UnitySingletonPersistent<UnitySDKManager>.Instance.transform,
                 new[] { "BFX_", "UIFX_", "SceneFX_", "ScenesFX_" }, false, true, true);
-            foreach (var componentsByName in componentsByNames)
+            foreach (var effectTransform in uiTransforms)
             {
-                if (componentsByName.parent.name.StartsWith("SceneFX_"))
+                if (effectTransform.parent.name.StartsWith("SceneFX_"))
                 {
                     continue;
                 }
-                if (componentsByName.parent.name.StartsWith("ScenesFX_"))
+                if (effectTransform.parent.name.StartsWith("ScenesFX_"))
                 {
                     continue;
                 }
 
-                var report = _reports.Find(report => string.Compare(report.Name, componentsByName.name, StringComparison.Ordinal) == 0);
+                var report = _reports.Find(report => string.Compare(report.Name, effectTransform.name, StringComparison.Ordinal) == 0);
                 if (report == null)
                 {
                     report = new EffectPerformanceReport()
                     {
-                        Name = componentsByName.name
+                        Name = effectTransform.name
                     };
                     _reports.Add(report);
                 }
 
                 report.PrefabCount++;
-                var particleSystems = componentsByName.GetComponentsInChildren<ParticleSystem>();
+                var particleSystems = effectTransform.GetComponentsInChildren<ParticleSystem>();
                 foreach (var particleSystem in particleSystems)
                 {
                     report.TotalParticleCount += particleSystem.particleCount;

@@ -100,10 +100,10 @@ namespace com.bribevex.Common
             public string RoleName;
             public string RoleLevel;
 
-            public AccountServerData(string roleName, string value)
+            public AccountServerData(string roleName, string roleLevel)
             {
                 RoleName = roleName;
-                RoleLevel = value;
+                RoleLevel = roleLevel;
             }
         }
 

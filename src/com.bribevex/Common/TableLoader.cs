@@ -50,10 +50,10 @@ namespace com.bribevex.Common
             }
         }
 
-        public static Type TableTemplate(string keys)
+        public static Type TableTemplate(string key)
         {
             Type tableTemplate = null;
-            if (!s_TableDefines.TryGetValue(keys, out tableTemplate))
+            if (!s_TableDefines.TryGetValue(key, out tableTemplate))
             {
                 LogManager.LogError("find table error");
             }

@@ -515,12 +515,12 @@ namespace com.bribevex.Common
         {
             try
             {
-                Vector3 ins = Vector3.one;
-                Set(lineIndex, ref ins); //convert 0-255 to 0-1
-                ins *= (1.0f / 255f);
-                value.r = ins.x;
-                value.g = ins.y;
-                value.b = ins.z;
+                Vector3 rgb = Vector3.one;
+                Set(lineIndex, ref rgb); //convert 0-255 to 0-1
+                rgb *= (1.0f / 255f);
+                value.r = rgb.x;
+                value.g = rgb.y;
+                value.b = rgb.z;
             }
             catch (Exception exception)
             {
