@@ -18,8 +18,8 @@ namespace com.bribevex.Common
         // 取已有组件, 没有则添加
         public static T TouchComponent<T>(this GameObject go) where T : Component
         {
-            Component component = go.GetComponent<T>();
-            return component != null ? (T)component : go.AddComponent<T>();
+            var component = go.GetComponent<T>();
+            return component != null ? component : go.AddComponent<T>();
         }
 
         public static Component TouchComponent(this GameObject go, Type type)

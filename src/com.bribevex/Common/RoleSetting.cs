@@ -21,15 +21,9 @@ namespace com.bribevex.Common
         {
             ChatPrivateDictionary = new ChatPrivateSerializableDictionary();
             BallDatas = new List<BallData>();
-            List<int> haveBallList = new List<int>();
-            haveBallList.Add(0);
-            HaveBall = haveBallList;
-            List<int> haveTableIconList = new List<int>();
-            haveTableIconList.Add(0);
-            HaveTableIcon = haveTableIconList;
-            List<int> haveTable = new List<int>();
-            haveTable.Add(0);
-            HaveTable = haveTable;
+            HaveBall = new List<int> { 0 };
+            HaveTableIcon = new List<int> { 0 };
+            HaveTable = new List<int> { 0 };
         }
 
         public int SelectBall;      //选中的球Id

@@ -110,8 +110,7 @@ namespace com.bribevex.Common
                                             LogManager.LogError("表格存在相同Id table :", tableName, "  Id: ", templateObj.TemplateId);
                                             continue;
                                         }
-                                        var item = new KeyValuePair<int, IData>(templateObj.TemplateId,templateObj);
-                                        dataDic.Add(item);
+                                        dataDic.Add(new KeyValuePair<int, IData>(templateObj.TemplateId,templateObj));
                                     }
                                 }
                             }
