@@ -517,7 +517,7 @@ namespace com.bribevex.Common
             {
                 Vector3 rgb = Vector3.one;
                 Set(lineIndex, ref rgb); //convert 0-255 to 0-1
-                rgb *= (1.0f / 255f);
+                rgb *= Global.ColorConverter;
                 value.r = rgb.x;
                 value.g = rgb.y;
                 value.b = rgb.z;

@@ -3,7 +3,7 @@ namespace com.bribevex.Common
     // Table: language. One text column per LanguageType, in enum order (zh-Hans, zh-Hant, en).
     public class TableTemplateLanguage : TableTemplateBase
     {
-        private readonly string[] _contents = new string[3];
+        private readonly string[] _contents = new string[LanguageManager.LanguageTypeCount];
 
         public TableTemplateLanguage(int lineIndex)
             : base(lineIndex)
