@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using DataPacker;
-using PowerCollections;
+using Wintellect.PowerCollections;
 using UnityEngine;
 using System.Security.Cryptography;
 using System;
