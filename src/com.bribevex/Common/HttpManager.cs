@@ -48,7 +48,7 @@ namespace com.bribevex.Common
                 wwwForm.AddField("version", Version.GetAndroidAppVersion());
                 wwwForm.AddField("udid", UnitySingletonPersistent<SDK.PlatformDevice>.Instance.Udid);
                 wwwForm.AddField("user", ManagerMediator.GameRecord.System.LastAccount);
-                wwwForm.AddBinaryData("file", ContainerUtils.ToArray(bytes), Path.GetFileName(fileName), "lzma");
+                wwwForm.AddBinaryData("file", bytes, Path.GetFileName(fileName), "lzma");
 
                 var www = new WWW(httpUrl, wwwForm);
                 while (!www.isDone)
