@@ -8,8 +8,7 @@ public class ChipHandleMessage
 {
     public static void SendPhoneInitMsg(int level)
     {
-        var Message = new CGPhoneInit(level);
-        Message.SendMessage(5000);
+        new CGPhoneInit(level).SendMessage(5000);
     }
     public static void HandleMessage(GCPhoneInit gcPhoneInit)
     {
@@ -25,8 +24,7 @@ public class ChipHandleMessage
 
     public static void SendPhoneSignMsg(int level)
     {
-        var Message = new CGPhoneSign(level);
-        Message.SendMessage(5000);
+        new CGPhoneSign(level).SendMessage(5000);
     }
     public static void HandleMessage(GCPhoneSign gcPhoneSign)
     {
@@ -44,8 +42,7 @@ public class ChipHandleMessage
 
     public static void SendPhoneDrawMsg(int level)
     {
-        var Message = new CGPhoneDraw(level);
-        Message.SendMessage(5000);
+        new CGPhoneDraw(level).SendMessage(5000);
     }
     public static void HandleMessage(GCPhoneDraw gcPhoneDraw)
     {

@@ -89,14 +89,12 @@ public class MessageManager : MonoBehaviour
 
     public void SendNewerAwardRecordMsg()
     {
-        var Message = new CGNewerAwardRecord();
-        Message.SendMessage(5000);
+        new CGNewerAwardRecord().SendMessage(5000);
     }
 
     public void SendDailyBonusMsg()
     {
-        var Message = new CGDailyBonus();
-        Message.SendMessage(5000);
+        new CGDailyBonus().SendMessage(5000);
     }
 
     private void HandleError(int errorCode)
@@ -180,9 +178,8 @@ public class MessageManager : MonoBehaviour
 
     public static string GetMd5Sign(string _str)
     {
-        string code = _str;
         StringBuilder builder = new StringBuilder();
-        byte[] bytes = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(code));
+        byte[] bytes = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(_str));
         for (int i = 0; i < bytes.Length; i++)
         {
             builder.Append(bytes[i].ToString("x2"));
