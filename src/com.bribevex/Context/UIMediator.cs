@@ -39,11 +39,10 @@ namespace com.bribevex.Context
             {
                 for (var i = 0; i < item.Key.Length; i++)
                 {
-                    var lDic = item;
-                    var li = i;
+                    var index = i;
                     ViewEventTriggerActions.Add(item.Key[i], () =>
                     {
-                        lDic.Value(li);
+                        item.Value(index);
                     });
                 }
             }
