@@ -14,15 +14,15 @@ namespace com.bribevex.Context
         public static void StartContext<TRoot>(Transform parentContext = null,IModelSingleton model = null) where TRoot:ContextView
         {
             string typeName = TypeUtils.GetTypeNameWithoutNamespace(typeof(TRoot));
-            var roomGo = ContextEntranceUtils.EntranceRoot.transform.Find(typeName);
-            var root = roomGo ? roomGo.GetComponent<TRoot>() : null;
+            var rootTransform = ContextEntranceUtils.EntranceRoot.transform.Find(typeName);
+            var root = rootTransform ? rootTransform.GetComponent<TRoot>() : null;
             if (root)
             {
                 LogManager.LogError(typeName,"模块已经启动过");
                 return;
             }
 
-            var context = roomGo ? roomGo.gameObject : new GameObject(typeName);
+            var context = rootTransform ? rootTransform.gameObject : new GameObject(typeName);
             context.AddComponent<TRoot>();
             context.transform.SetParentSilent(parentContext);
             if (model != null)
