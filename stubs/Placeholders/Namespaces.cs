@@ -8,6 +8,5 @@ namespace Common.UI { internal static class Placeholder { } }
 namespace Common.Debugger { internal static class Placeholder { } }
 namespace Assets.Scripts.Extends { internal static class Placeholder { } }
 namespace Activity { internal static class Placeholder { } }
-namespace PowerCollections { internal static class Placeholder { } }
 namespace cfg.tables { internal static class Placeholder { } }
 namespace com.proxy { internal static class Placeholder { } }
