@@ -7,6 +7,5 @@ namespace NativeElement { internal static class Placeholder { } }
 namespace Common.UI { internal static class Placeholder { } }
 namespace Common.Debugger { internal static class Placeholder { } }
 namespace Assets.Scripts.Extends { internal static class Placeholder { } }
-namespace Activity { internal static class Placeholder { } }
 namespace cfg.tables { internal static class Placeholder { } }
 namespace com.proxy { internal static class Placeholder { } }

@@ -13,7 +13,6 @@ using System;
 using Common.Debugger;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.Context.Game.Activity;
-using Activity;
 using com.bribevex.nativecode;
 using TMPro;
 

@@ -10,7 +10,6 @@ using com.bribevex.Activity;
 using com.bribevex.Context.Game.Ball.Responder;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.Context.Game.Activity;
-using Activity;
 
 namespace com.bribevex.Context.Game.Ball
 {
