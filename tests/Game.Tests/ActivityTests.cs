@@ -14,18 +14,18 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The start and login (F1), red packets and cash (issue 10) and the activities (issue 11) from the Player start; the
-    /// R* jobs with BallModel.IsAllNotHave turned off, against the server stand-in.
+    /// The start and login, red packets and cash and the activities from the Player start; the red-packet and cash
+    /// activities with BallModel.IsAllNotHave turned off, against the server stand-in.
     /// </summary>
     public class ActivityTests
     {
         const string FlagOff = "--set BallModel.IsAllNotHave=false";
         static readonly string[] Start = { "wait 3", "click Start", "wait 3" };
 
-        // F1: Login → Start → the HUD with the role's level, score, gold and balls; the table holds the target and a wait
+        // Login → Start → the HUD with the role's level, score, gold and balls; the table holds the target and a wait
         // ball; every module context started once.
         [Fact]
-        public void F1_TheStartReachesTheHudWithEveryModuleStartedOnce()
+        public void TheStartReachesTheHudWithEveryModuleStartedOnce()
         {
             var output = PlayerRun.Run(PlayerRun.NewDataFolder(), Start.Concat(new[] { "screen" }).ToArray());
             var hud = Screens(output).Last();
@@ -42,7 +42,7 @@ namespace Game.Tests
             Assert.DoesNotContain("模块已经启动过", output);
         }
 
-        // F1, the login part: the modules' login steps run once; GotoLogin opens the login screen only before the login.
+        // The login part: the modules' login steps run once; GotoLogin opens the login screen only before the login.
         [Fact]
         public void LoginRunsTheModulesLoginStepsOnceAndASecondGotoLoginIsRefused()
         {
@@ -67,10 +67,10 @@ namespace Game.Tests
             Assert.Equal("before login after ", model.Calls);
         }
 
-        // R1: the red-packet start-up asks the server (redPackInfo) and, once it answered, goes on to the phone init and the
+        // The red-packet start-up asks the server (redPackInfo) and, once it answered, goes on to the phone init and the
         // login; the HUD shows the balance the server keeps and the first level packet's level.
         [Fact]
-        public void R1_TheRedPacketStartUpReachesTheServerAndShowsItsBalance()
+        public void TheRedPacketStartUpReachesTheServerAndShowsItsBalance()
         {
             using (var server = new ServerRun())
             {
@@ -89,11 +89,11 @@ namespace Game.Tests
             }
         }
 
-        // R2: the HUD red packet → the envelope → Open runs the video, then the server's amount and the new balance show
+        // The HUD red packet → the envelope → Open runs the video, then the server's amount and the new balance show
         // and the balance is saved; a second tap on Open meanwhile asks for nothing. With that balance (over 0.20 元) the
         // video-packet button gives a packet, shows its cooldown, then gives a second; the level packet stays offered.
         [Fact]
-        public void R2_ARedPacketOpenedAfterTheVideoShowsTheAmountAndTheBalanceAndIsSaved()
+        public void ARedPacketOpenedAfterTheVideoShowsTheAmountAndTheBalanceAndIsSaved()
         {
             string output, data;
             using (var server = new ServerRun())
@@ -141,10 +141,10 @@ namespace Game.Tests
             }
         }
 
-        // R3: below the tier the tip shows; the form shows the chosen tier, refuses an empty name and a 10-digit phone; a
+        // Below the tier the tip shows; the form shows the chosen tier, refuses an empty name and a 10-digit phone; a
         // good form draws that tier from the balance and shows the order; drawing the whole balance leaves 0 on the HUD.
         [Fact]
-        public void R3_AWithdrawalIsRefusedBelowTheTierAndOnABadFormAndAGoodOneLowersTheBalance()
+        public void AWithdrawalIsRefusedBelowTheTierAndOnABadFormAndAGoodOneLowersTheBalance()
         {
             string output;
             using (var server = new ServerRun())
@@ -194,10 +194,10 @@ namespace Game.Tests
             Assert.Equal("当前余额：" + Yuan(before - 100), Text(screens[3], "MoneyMain/Panel/CurMoney/Money"));
         }
 
-        // R4: without a withdrawal the records button opens the empty-records screen; after one (made at the server) it
+        // Without a withdrawal the records button opens the empty-records screen; after one (made at the server) it
         // shows the last withdrawal, under review.
         [Fact]
-        public void R4_TheRecordsShowTheLastWithdrawalOrTheEmptyScreen()
+        public void TheRecordsShowTheLastWithdrawalOrTheEmptyScreen()
         {
             using (var server = new ServerRun())
             {
@@ -220,10 +220,10 @@ namespace Game.Tests
             }
         }
 
-        // R5: the quick-cash sign-in counts once a day (2 days asked here, across midnight), then the card draw picks a
+        // The quick-cash sign-in counts once a day (2 days asked here, across midnight), then the card draw picks a
         // weighted card of the luck table, shows it and spends the free draw.
         [Fact]
-        public void R5_TheQuickCashSignInCountsOnceADayAndTheCardDrawShowsItsPick()
+        public void TheQuickCashSignInCountsOnceADayAndTheCardDrawShowsItsPick()
         {
             string output;
             using (var server = new ServerRun("--time", "2026-12-10T23:59:40"))
@@ -250,9 +250,9 @@ namespace Game.Tests
             Assert.DoesNotContain(screens[2], p => p.EndsWith("Elements/ChouQuBtn"));
         }
 
-        // R6: the chip sign-in adds the server's chips once a day; a draw turns to the server's prize and counts.
+        // The chip sign-in adds the server's chips once a day; a draw turns to the server's prize and counts.
         [Fact]
-        public void R6_TheChipSignInAddsChipsOnceADayAndTheLotteryPaysTheServersPrize()
+        public void TheChipSignInAddsChipsOnceADayAndTheLotteryPaysTheServersPrize()
         {
             string output;
             using (var server = new ServerRun())
@@ -280,10 +280,10 @@ namespace Game.Tests
             Assert.Equal(chips.ToString(), Text(screens[3], "Chip/PhoneChip"));
         }
 
-        // R7: the newcomer award lists this round's awards with the countdown to 18:00 and the next round's; a claim after
+        // The newcomer award lists this round's awards with the countdown to 18:00 and the next round's; a claim after
         // the video is counted; the records screen lists what the server returned.
         [Fact]
-        public void R7_TheNewcomerAwardListsTheRoundCountsAClaimAndShowsTheRecords()
+        public void TheNewcomerAwardListsTheRoundCountsAClaimAndShowsTheRecords()
         {
             string output;
             using (var server = new ServerRun("--time", "2026-12-10T12:00:00"))
@@ -309,11 +309,11 @@ namespace Game.Tests
             Assert.Equal("12/10/2026 18:00:00", Text(screens[2], "NewerAwardRecordElementView(Clone)/Tip"));
         }
 
-        // R8: on the second day since the role was made (saved state) days 1 and 2 are open, day 2 selected; a locked day
+        // On the second day since the role was made (saved state) days 1 and 2 are open, day 2 selected; a locked day
         // tab answers its tip, an open one becomes the selected one. The same saved role has received its last level packet
         // (receievedLevelReward -1, as RedPacketManager saves it): the HUD's level-packet button is hidden.
         [Fact]
-        public void R8_ALockedDayTabIsRefusedWithItsTipAndAnOpenOneSelects()
+        public void ALockedDayTabIsRefusedWithItsTipAndAnOpenOneSelects()
         {
             string output;
             using (var server = new ServerRun())
@@ -342,11 +342,11 @@ namespace Game.Tests
             Assert.Equal(new[] { "2", "1", "3" }, Tabs(screens[2]).Take(3).Select(t => t.Substring(t.Length - 2, 1)));
         }
 
-        // R9: each dividend screen opens by its name and their close / "got it" buttons close them, the top one first; the
+        // Each dividend screen opens by its name and their close / "got it" buttons close them, the top one first; the
         // dividend screen asks the server and shows its figures: after one red packet today, none yesterday, its amount ever
         // and in today's dividend, 1 of the 20 packets a day done, one player and the one winner row.
         [Fact]
-        public void R9_TheDividendScreenShowsTheServersFiguresAndTheOtherScreensCloseByTheirButtons()
+        public void TheDividendScreenShowsTheServersFiguresAndTheOtherScreensCloseByTheirButtons()
         {
             string output;
             using (var server = new ServerRun())
@@ -385,9 +385,9 @@ namespace Game.Tests
             Assert.Equal(50f, view.imgProcessMask.rect.width);
         }
 
-        // R10: timed gold pays its gold, then counts down five minutes before it can be claimed again; daily gold vibrates.
+        // Timed gold pays its gold, then counts down five minutes before it can be claimed again; daily gold vibrates.
         [Fact]
-        public void R10_TimedGoldPaysThenCountsDownAndDailyGoldVibrates()
+        public void TimedGoldPaysThenCountsDownAndDailyGoldVibrates()
         {
             string output;
             using (var server = new ServerRun())
@@ -408,11 +408,11 @@ namespace Game.Tests
             Assert.Contains("AllSDKManager Vibrate", output.Substring(output.LastIndexOf("UIRoot\n")));
         }
 
-        // R11: after the login the table's broadcast runs in the ticker column, hides before its end and comes again; it
+        // After the login the table's broadcast runs in the ticker column, hides before its end and comes again; it
         // stops when the app goes to the background (mid-broadcast) and starts again when it comes back (in the gap between
         // two broadcasts, when the column would otherwise be hidden).
         [Fact]
-        public void R11_TheTablesBroadcastRunsInTheTickerColumnAgainAndAgainAndStopsWithTheApp()
+        public void TheTablesBroadcastRunsInTheTickerColumnAgainAndAgainAndStopsWithTheApp()
         {
             var output = PlayerRun.Run(PlayerRun.NewDataFolder(), Start.Concat(new[]
             {

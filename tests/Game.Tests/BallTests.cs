@@ -11,7 +11,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The ball game (B1–B10), its saved progress (F2) and its ads (R12), played from the Player start. A saved role
+    /// The ball game, its saved progress and its ads, played from the Player start. A saved role
     /// (PlayerPrefs key "1") stands for the game an earlier session left; `contact` stands for the physics engine.
     /// </summary>
     public class BallTests
@@ -83,7 +83,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_ADragThrowsTheWaitBallAndANewOneComes()
+        public void ADragThrowsTheWaitBallAndANewOneComes()
         {
             var data = PlayerRun.NewDataFolder();
             var screens = Screens(Play(data, "screen", "drag 540 200 540 900", "wait 1", "screen"));
@@ -98,7 +98,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B2_EqualBallsMergeAndQuickMergesGiveTheComboAndAStar()
+        public void EqualBallsMergeAndQuickMergesGiveTheComboAndAStar()
         {
             var data = SavedGame(new
             {
@@ -133,7 +133,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B3_ReachingTheTargetRaisesItAndTheLevelUpShows()
+        public void ReachingTheTargetRaisesItAndTheLevelUpShows()
         {
             var data = SavedGame(new { Level = 3, Progress = 2, CurrentScore = 100, BallDatas = new[] { Ball(5, -1), Ball(5, 1) } });
             var output = Play(data,
@@ -154,7 +154,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B4_TheThirtiethBallEndsTheGameAndANewOneStarts()
+        public void TheThirtiethBallEndsTheGameAndANewOneStarts()
         {
             var balls = Enumerable.Range(0, 29).Select(i => Ball(1 + i % 4, i % 6 - 3, i / 6)).ToArray();
             var data = SavedGame(new { CurrentScore = 50, HighScore = 80, BallDatas = balls });
@@ -171,7 +171,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B5_RestartClearsTheTable()
+        public void RestartClearsTheTable()
         {
             var data = SavedGame(new { CurrentNum = 8, BallDatas = new[] { Ball(1), Ball(2), Ball(3) } });
             var output = Play(data, "screen", "click Restart", "wait 1", "click BallRestart/Panel/Start", "wait 1", "screen");
@@ -189,7 +189,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B6_BombAndRainbowBallsSpendAnItemAndActOnContact()
+        public void BombAndRainbowBallsSpendAnItemAndActOnContact()
         {
             var data = SavedGame(new
             {
@@ -219,7 +219,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B7_AnOwnedSkinAppliesAndIsSavedALockedOneIsRefused()
+        public void AnOwnedSkinAppliesAndIsSavedALockedOneIsRefused()
         {
             // skins 0, 2 and 3 owned: the 3rd element is skin 2 or 3, the 2nd skin 1 or 4 (locked) in either list order
             var data = SavedGame(new { HaveBall = new[] { 0, 2, 3 }, BallDatas = new[] { Ball(3) } });
@@ -236,7 +236,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B8_ATableUnlockedByLevelIsAppliedAndSavedBackRestores()
+        public void ATableUnlockedByLevelIsAppliedAndSavedBackRestores()
         {
             var data = SavedGame(new { Level = 5 });
             var screens = Screens(Play(data,
@@ -258,7 +258,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B9_SoundAndShakeTogglesAreSavedAndApplied()
+        public void SoundAndShakeTogglesAreSavedAndApplied()
         {
             var data = PlayerRun.NewDataFolder();
             var output = Play(data, "click Setting", "wait 1", "screen",
@@ -279,7 +279,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B10_ATurntableSpinPaysItsPrizeAndTheBonusBarPaysEveryThirdSpin()
+        public void ATurntableSpinPaysItsPrizeAndTheBonusBarPaysEveryThirdSpin()
         {
             string output;
             using (var server = new ServerRun())
@@ -316,7 +316,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F2_ProgressComesBackAfterQuit()
+        public void ProgressComesBackAfterQuit()
         {
             var data = SavedGame(new
             {
@@ -350,7 +350,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void R12_WithTheFlagOffVideosAndInterstitialsRunTheAdsAndTheBannerReloads()
+        public void WithTheFlagOffVideosAndInterstitialsRunTheAdsAndTheBannerReloads()
         {
             string output, data;
             using (var server = new ServerRun())

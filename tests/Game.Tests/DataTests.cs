@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>D1 tables and D2 texts: the data layer loaded as CommonManager.InitAsync loads it at start.</summary>
+    /// <summary>The tables and texts: the data layer loaded as CommonManager.InitAsync loads it at start.</summary>
     public class DataTests
     {
         private static void LoadData()

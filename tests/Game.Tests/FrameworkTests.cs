@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Framework jobs through the Player start.</summary>
+    /// <summary>The framework through the Player start.</summary>
     public class FrameworkTests
     {
         [Fact]
@@ -67,7 +67,7 @@ namespace Game.Tests
             Assert.Contains(logs, l => l.Contains("当前帧粒子数：20"));
         }
     
-        /// <summary>F5: the clock CommonManager ticks each frame (GameRoot.UpdateEvent) drives delayed and looping tasks and the
+        /// <summary>The clock CommonManager ticks each frame (GameRoot.UpdateEvent) drives delayed and looping tasks and the
         /// midnight observers.</summary>
         [Fact]
         public void TasksAndMidnightObserversRunOnGameTime()
@@ -103,7 +103,7 @@ namespace Game.Tests
             Assert.Equal((1, 1, loops), (delayed, midnight, looped));
         }
     
-        /// <summary>F3: a start compresses the logs of the run before and uploads them when the setting says so; a log past
+        /// <summary>A start compresses the logs of the run before and uploads them when the setting says so; a log past
         /// 1 MB is rotated.</summary>
         [Fact]
         public void LogsAreWrittenCompressedAndUploadedWhenTheSettingSaysSo()
@@ -138,7 +138,7 @@ namespace Game.Tests
             }
         }
     
-        /// <summary>F5 through the start: the server's time (PHONE_INIT) set the game clock to just before midnight; game
+        /// <summary>Through the start: the server's time (PHONE_INIT) set the game clock to just before midnight; game
         /// time crossing it fires BallModel's midnight observer: the turntable's free spin, used before midnight, is given
         /// again (no video for the next spin), and the role is saved stamped with the new day.</summary>
         [Fact]
@@ -169,7 +169,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>F7, the UI stop watch: with LogManager's switch on, opening a screen logs how long each step took.</summary>
+        /// <summary>The UI stop watch: with LogManager's switch on, opening a screen logs how long each step took.</summary>
         [Fact]
         public void UiStopWatchLogsTheTimesOfTheScreensItOpens()
         {

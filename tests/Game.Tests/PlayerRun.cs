@@ -54,7 +54,7 @@ namespace Game.Tests
             return RunWith(dataFolder, "", commands);
         }
 
-        /// <summary>With Player options, e.g. "--set BallModel.IsAllNotHave=false" (the red-packet jobs).</summary>
+        /// <summary>With Player options, e.g. "--set BallModel.IsAllNotHave=false" (the red-packet activities).</summary>
         public static string RunWith(string dataFolder, string options, params string[] commands)
         {
             var player = Path.Combine(AppContext.BaseDirectory, "Player.dll");

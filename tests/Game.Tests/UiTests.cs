@@ -13,10 +13,10 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The UI system (issue 6): jobs U1–U4 from the Player start, and the UI rules they rest on.</summary>
+    /// <summary>The UI system from the Player start, and the UI rules it rests on.</summary>
     public class UiTests
     {
-        // U1: Login (full screen) → Start → BallMain (full screen) replaces it; HUD Setting opens a pop-up one sorting
+        // Login (full screen) → Start → BallMain (full screen) replaces it; HUD Setting opens a pop-up one sorting
         // layer above the HUD, and the HUD under it takes no tap; its Close closes it and the HUD stays; the full-screen
         // GeXingHua hides the HUD and its Close brings the HUD back (BackOpenFormerUIs).
         [Fact]
@@ -41,7 +41,7 @@ namespace Game.Tests
             Assert.Contains("GameRoot/BallRoot/Default(Clone)/BallMain/Panel/NoScale/Setting", screens[5]);
         }
 
-        // U2: with the red packets on and the server's port closed, the second failed red-packet request opens the
+        // With the red packets on and the server's port closed, the second failed red-packet request opens the
         // table's Reconnect box; Confirm runs its action (the request is sent again), Cancel closes the box.
         [Fact]
         public void MessageBoxShowsTableTextsAndRunsItsActions()
@@ -67,7 +67,7 @@ namespace Game.Tests
             Assert.DoesNotContain(screens[1], p => p.Contains("/MessageBox1/"));
         }
 
-        // U2, every other box: the table's row (by MessageBoxDictType) picks the box and its texts, the text box shows
+        // Every other box: the table's row (by MessageBoxDictType) picks the box and its texts, the text box shows
         // its language lines, the generic box opens by name; each closes on its button (the param's default action, or
         // its mediator). The connection box shows Content1 over the login screen, Content elsewhere.
         [Fact]
@@ -104,7 +104,7 @@ namespace Game.Tests
                 if (boxes[i] != null) Assert.DoesNotContain(screens[i + 1], p => p.Contains("/" + boxes[i] + "/"));
         }
 
-        // U3: the HUD's red-packet button without a passed level prompts its text, which goes after its time.
+        // The HUD's red-packet button without a passed level prompts its text, which goes after its time.
         [Fact]
         public void PromptShowsItsTextAndGoes()
         {
@@ -116,7 +116,7 @@ namespace Game.Tests
             Assert.DoesNotContain(screens[1], p => p.Contains("/Prompt"));
         }
 
-        // U4 rests on the red-point tree: a shown child shows its parents; a parent is cleared only when none of its
+        // The red-point tree: a shown child shows its parents; a parent is cleared only when none of its
         // children is shown any more; Clear hides all; clearing a shown leaf with all below it clears its parents too.
         [Fact]
         public void RedPointShowsUpTheTreeAndClearsFromTheChildren()
