@@ -76,7 +76,7 @@ namespace Game.Tests
             time.ServerTime = time.GetStartTimeOfThisDay(time.ServerTime) + 86400000L - 1500;
             int delayed = 0, looped = 0, midnight = 0;
             ManagerMediator.TaskQueueManager.DelayAction(() => delayed++, 1f);
-            ManagerMediator.TaskQueueManager.LoopAction(() => looped++, 0.5f, true, "F5Loop");
+            ManagerMediator.TaskQueueManager.LoopAction(() => looped++, 0.5f, true, "TestLoop");
             var observer = ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() => midnight++);
             void Run(float seconds)
             {
@@ -96,7 +96,7 @@ namespace Game.Tests
             Run(0.8f);
             Assert.Equal((1, 1), (delayed, midnight));
             Assert.False(time.IsToday(time.GetStartTimeOfThisDay(time.ServerTime) - 1));
-            ManagerMediator.TaskQueueManager.StopGroup("F5Loop");
+            ManagerMediator.TaskQueueManager.StopGroup("TestLoop");
             var loops = looped;
             Run(3f);
             Assert.InRange(loops, 2, 4);
