@@ -43,8 +43,7 @@ namespace UnityEngine
             Instantiate(original, position, rotation, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
-            var clone = (T)Cloner.Clone(original, parent, false, position, rotation);
-            return clone;
+            return (T)Cloner.Clone(original, parent, false, position, rotation);
         }
 
         public static Object FindObjectOfType(Type type)
