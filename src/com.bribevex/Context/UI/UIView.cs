@@ -363,7 +363,7 @@ namespace com.bribevex.Context.UI
             Singleton<LogManager>.Instance.PrintWatch(LogManager.StopWatchType.UI, "show" + UIName);
             Singleton<GuangBoModel>.Instance.PlayGuangBo();
             // 检查"非玩家操作关闭UI"的检查范围是否合理
-            UIData.ExtraCacheTime = UIData.ExtraCacheTime + 30;
+            UIData.ExtraCacheTime = UIData.ExtraCacheTime + UIConfig.UIData.ExtraCacheTimePerOpen;
             Singleton<UIModel>.Instance.OpenUIStartTime = -1;
             Singleton<UIModel>.Instance.IsShowWaitServerResponse = false;
         }
