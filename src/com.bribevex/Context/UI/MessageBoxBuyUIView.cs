@@ -40,7 +40,7 @@ namespace com.bribevex.Context.UI
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
-            OpenMessageBoxCommand.CommandParam openParam = ShowParams.GetParam<OpenMessageBoxCommand.CommandParam>() as OpenMessageBoxCommand.CommandParam;
+            OpenMessageBoxCommand.CommandParam openParam = ShowParams.GetParam<OpenMessageBoxCommand.CommandParam>();
             if (openParam == null) return;
 
             RightButton.OnClickDelegate = (go, data) =>

@@ -28,7 +28,7 @@ namespace com.bribevex.Context.UI
             base.InitAfterShow();
             ImageHelper.SetBlurScreenShot(Quit, RectTransform);
 
-            OpenMessageBoxCommand.CommandParam openParam = ShowParams.GetParam<OpenMessageBoxCommand.CommandParam>() as OpenMessageBoxCommand.CommandParam;
+            OpenMessageBoxCommand.CommandParam openParam = ShowParams.GetParam<OpenMessageBoxCommand.CommandParam>();
             if (openParam == null) return;
 
             

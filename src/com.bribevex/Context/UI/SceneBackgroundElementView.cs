@@ -14,7 +14,7 @@ namespace com.bribevex.Context.UI
         public void SetBackground(SpriteId spriteId)
         {
             SpriteId bgLeft = spriteId;
-            SpriteId bgRight = (SpriteId)(spriteId+1);
+            SpriteId bgRight = spriteId+1;
             
             if (TypeUtils.IsEnumDefined(bgLeft))
             {
