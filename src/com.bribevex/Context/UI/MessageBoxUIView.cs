@@ -52,10 +52,10 @@ namespace com.bribevex.Context.UI
             Title.text = ShowParams.GetParam(2, string.Empty);
             TipText.text = ShowParams.GetParam(3, string.Empty);
             WarningTipText.text = ShowParams.GetParam(4, string.Empty);
-            var obj = ShowParams.GetParam<TableTemplateMessageBox>(5, null);
-            if(obj == null){ return; };
-            LeftBtnName.text = obj.CancelText;
-            RightBtnName.text = obj.ConfirmText;
+            var template = ShowParams.GetParam<TableTemplateMessageBox>(5, null);
+            if(template == null){ return; };
+            LeftBtnName.text = template.CancelText;
+            RightBtnName.text = template.ConfirmText;
         }
         #endregion Function
     }

@@ -133,23 +133,23 @@ namespace com.bribevex.Context.UI
 
         public void Check()
         {
-            foreach(var b in _values)
+            foreach(var dictItem in _values)
             {
-                if(string.IsNullOrEmpty(b.Key) && null == b.Value)
+                if(string.IsNullOrEmpty(dictItem.Key) && null == dictItem.Value)
                 {
                     LogManager.LogError("Null == Key && Null == Value");
                 }
-                else if(string.IsNullOrEmpty(b.Key))
+                else if(string.IsNullOrEmpty(dictItem.Key))
                 {
-                    LogManager.LogError("Null == Key : ", b.Value.UIName);
+                    LogManager.LogError("Null == Key : ", dictItem.Value.UIName);
                 }
-                else if(null == b.Value)
+                else if(null == dictItem.Value)
                 {
-                    LogManager.LogError("Null == Value : ", b.Key);
+                    LogManager.LogError("Null == Value : ", dictItem.Key);
                 }
-                else if(string.Compare(b.Key, b.Value.UIName, StringComparison.OrdinalIgnoreCase) != 0)
+                else if(string.Compare(dictItem.Key, dictItem.Value.UIName, StringComparison.OrdinalIgnoreCase) != 0)
                 {
-                    LogManager.LogError("Key != Value : ", b.Key, ", ", b.Value.UIName);
+                    LogManager.LogError("Key != Value : ", dictItem.Key, ", ", dictItem.Value.UIName);
                 }
             }
         }

@@ -474,12 +474,12 @@ namespace com.bribevex.Context.UI
         public T InitUIView<T>(string path, Transform parentTransform) where T : class
         {
             var iUI = AutoInjectUI.TouchAutoInjectUI(RInstancePrefabLoader.Load(path, true, parentTransform).InstanceAsset, typeof(T));
-            var temp = iUI as T;
-            if (null == temp)
+            var view = iUI as T;
+            if (null == view)
             {
                 LogManager.LogError(typeof(T),@" == null  path: ",path);
             }
-            return temp;
+            return view;
         }
 
     }

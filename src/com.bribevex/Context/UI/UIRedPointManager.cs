@@ -111,14 +111,14 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
         /// <param name="lastNode">父节点Id</param>
         public void InitRedPoint(int id, int nodeId, int lastNode)
         {
-            RedPointsDictionary.TryGetValue(id, out var r);
+            RedPointsDictionary.TryGetValue(id, out var point);
 
-            if (r != null)
+            if (point != null)
             {
                 //如果子物体存在
-                if (nodeId > 0 && !r.NodeIdList.Contains(nodeId))
+                if (nodeId > 0 && !point.NodeIdList.Contains(nodeId))
                 {
-                    r.NodeIdList.Add(nodeId);
+                    point.NodeIdList.Add(nodeId);
                 }
             }
             else
@@ -153,14 +153,14 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
         /// <param name="selfId">红点Id</param>
         private void SetRedPointShow(int selfId)
         {
-            RedPointsDictionary.TryGetValue(selfId, out var r);
+            RedPointsDictionary.TryGetValue(selfId, out var point);
 
-            if (r != null)
+            if (point != null)
             {
-                r.IsShow = true;
-                if (r.LastId > 0)
+                point.IsShow = true;
+                if (point.LastId > 0)
                 {
-                    SetRedPointShow(r.LastId);
+                    SetRedPointShow(point.LastId);
                 }
             }
             else
@@ -175,15 +175,15 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
         /// <param name="selfId">红点Id</param>
         private void SetRedPointFalse(int selfId)
         {
-            RedPointsDictionary.TryGetValue(selfId, out var r);
+            RedPointsDictionary.TryGetValue(selfId, out var point);
 
-            if (r != null)
+            if (point != null)
             {
-                r.IsShow = GetRedPointStateById(r.SelfId);
+                point.IsShow = GetRedPointStateById(point.SelfId);
                 // 如果上一级节点未设置false，就继续向上传递数据
-                if (r.LastId > 0)
+                if (point.LastId > 0)
                 {
-                    SetRedPointFalse(r.LastId);
+                    SetRedPointFalse(point.LastId);
                 }
             }
         }
@@ -193,21 +193,21 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
         /// </summary>
         private bool GetRedPointStateById(int id)
         {
-            RedPointsDictionary.TryGetValue(id, out var r);
+            RedPointsDictionary.TryGetValue(id, out var point);
 
-            if (r != null)
+            if (point != null)
             {
                 // 如果此节点没有子物体
-                if (r.NodeIdList.Count <= 0)
+                if (point.NodeIdList.Count <= 0)
                     // 返回本节点状态
-                    return r.IsShow;
+                    return point.IsShow;
 
                 // 如果此节点有子物体，那么需要得到所有下一节点的状态
 
-                for (int i = 0; i < r.NodeIdList.Count; i++)
+                for (int i = 0; i < point.NodeIdList.Count; i++)
                 {
                     // 每个子节点继续向下查询
-                    if (GetRedPointStateById(r.NodeIdList[i])) return true;
+                    if (GetRedPointStateById(point.NodeIdList[i])) return true;
                 }
             }
 
@@ -235,14 +235,14 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
         /// <returns></returns>
         public bool GetShowOrHideRedPointByRedId(int selfId)
         {
-            RedPointsDictionary.TryGetValue(selfId, out var r);
-            if (r == null)
+            RedPointsDictionary.TryGetValue(selfId, out var point);
+            if (point == null)
             {
                 LogManager.LogError($"找不到红点Id = {selfId}");
                 return false;
             }
             
-            return r.IsShow; //如果这个红点显示了，那就说明有
+            return point.IsShow; //如果这个红点显示了，那就说明有
         }
         
         /// <summary>
@@ -251,21 +251,21 @@ public class UIRedPointManager : Singleton<UIRedPointManager>
         /// <param name="selfId"></param>
         public void CheckRedPointIsTrueId(int selfId)
         {
-            RedPointsDictionary.TryGetValue(selfId, out var r);
-            if (r == null)
+            RedPointsDictionary.TryGetValue(selfId, out var point);
+            if (point == null)
             {
                 LogManager.LogError($"找不到红点Id = {selfId}");
                 return;
             }
 
-            if (r.IsShow)
+            if (point.IsShow)
             {
                 LogManager.LogError($"显示true的Id = {selfId}");
             }
 
-            for (int i = 0; i < r.NodeIdList.Count; i++)
+            for (int i = 0; i < point.NodeIdList.Count; i++)
             {
-                CheckRedPointIsTrueId(r.NodeIdList[i]);
+                CheckRedPointIsTrueId(point.NodeIdList[i]);
             }
         }
     }

@@ -444,11 +444,11 @@ namespace com.bribevex.Context.UI
                     UIActorGroups.Add(null);
                 }
             }
-            foreach (UIActorGroupList uActorGroupMessage in UIActorGroups)
+            foreach (UIActorGroupList actorGroupList in UIActorGroups)
             {
-                if (null != uActorGroupMessage && null == newGroup)
+                if (null != actorGroupList && null == newGroup)
                 {
-                    uActorGroupMessage.Clear();
+                    actorGroupList.Clear();
                 }
             }
             if (null != newGroup)
@@ -469,11 +469,11 @@ namespace com.bribevex.Context.UI
                 return;
             }
 
-            foreach (UIActorGroupList uActorGroupMessage in UIActorGroups)
+            foreach (UIActorGroupList actorGroupList in UIActorGroups)
             {
-                if (null != uActorGroupMessage)
+                if (null != actorGroupList)
                 {
-                    uActorGroupMessage.Clear();
+                    actorGroupList.Clear();
                 }
             }
 
