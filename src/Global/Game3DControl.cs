@@ -132,7 +132,7 @@ public class Game3DControl : MonoBehaviour
         Game3DModelLocator.Instance.resetTableModel(BallModel.Instance.SelectTable);
         createDescBall();
 
-        if (BallModel.Instance.BallDatas.Count <= 0 && Game3DModelLocator.Instance.level == 6)
+        if (BallModel.Instance.BallDatas.Count <= 0 && Game3DModelLocator.Instance.level == Game3DConfig.LevelFrom)
         {
             BallData ball = new BallData(1, -2f, 0.5f, 3f);
             BallModel.Instance.BallDatas.Add(ball);
@@ -338,7 +338,7 @@ public class Game3DControl : MonoBehaviour
 
     private void restartGameHandler(ArrayList arr)
     {
-        BallModel.Instance.SaveCurrentNum(6);
+        BallModel.Instance.SaveCurrentNum(Game3DConfig.LevelFrom);
         Game3DModelLocator.Instance.initData();
         while (ballContainer.transform.childCount > 0)
         {

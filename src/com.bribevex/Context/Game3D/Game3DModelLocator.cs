@@ -61,13 +61,13 @@ namespace com.bribevex.Context.Game3D
                 }             
             }
 
-            if (Singleton<BallModel>.Instance.CurrentNum > 6)
+            if (Singleton<BallModel>.Instance.CurrentNum > Game3DConfig.LevelFrom)
             {
                 this.setLevel(Singleton<BallModel>.Instance.CurrentNum);
             }
             else
             {
-                this.level = 6;
+                this.level = Game3DConfig.LevelFrom;
                 this.numberFrom = 1;
                 this.numberTo = (this.level) - 2;
             }

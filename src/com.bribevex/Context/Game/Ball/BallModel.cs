@@ -149,7 +149,7 @@ namespace com.bribevex.Context.Game.Ball
             Level = Math.Max(1, roleSetting.Level);
             Progress = roleSetting.Progress;
             CurrentScore = roleSetting.CurrentScore;
-            CurrentNum = Math.Max(6, roleSetting.CurrentNum);
+            CurrentNum = Math.Max(Game3DConfig.LevelFrom, roleSetting.CurrentNum);
             HighScore = roleSetting.HighScore;
             BallDatas = roleSetting.BallDatas;
             HaveTableIcon = roleSetting.HaveTableIcon;
@@ -430,7 +430,7 @@ namespace com.bribevex.Context.Game.Ball
             Progress = 0;
             BallDatas.Clear();
             CurrentScore = 0;
-            CurrentNum = 6;
+            CurrentNum = Game3DConfig.LevelFrom;
             SavePrgress(0);
             SaveData();
 

@@ -57,7 +57,7 @@ namespace com.bribevex.Context.Game3D.constants
 			}
 		}
 		
-		public static BallSkinVO[] ballSkins = {new BallSkinVO(0, 1, "Prefabs/Game3D/Sphere", "skin00"), new BallSkinVO(1, 2, "Prefabs/Game3D/Ball", "Models/ball1/ball01_"), new BallSkinVO(2, 2, "Prefabs/Game3D/Ball", "Models/ball2/ball02_"), new BallSkinVO(3, 2, "Prefabs/Game3D/Ball", "Models/ball3/ball03_"), new BallSkinVO(4, 2, "Prefabs/Game3D/Ball", "Models/ball4/ball04_"), new BallSkinVO(5, 2, "Prefabs/Game3D/Ball", "Models/ball5/ball05_")};
+		public static BallSkinVO[] ballSkins = {new BallSkinVO(0, BallSkinVO.TYPE_DEFAULT, "Prefabs/Game3D/Sphere", "skin00"), new BallSkinVO(1, BallSkinVO.TYPE_MODEL, "Prefabs/Game3D/Ball", "Models/ball1/ball01_"), new BallSkinVO(2, BallSkinVO.TYPE_MODEL, "Prefabs/Game3D/Ball", "Models/ball2/ball02_"), new BallSkinVO(3, BallSkinVO.TYPE_MODEL, "Prefabs/Game3D/Ball", "Models/ball3/ball03_"), new BallSkinVO(4, BallSkinVO.TYPE_MODEL, "Prefabs/Game3D/Ball", "Models/ball4/ball04_"), new BallSkinVO(5, BallSkinVO.TYPE_MODEL, "Prefabs/Game3D/Ball", "Models/ball5/ball05_")};
 		
 		public static TableModelVO[] tableModels = {new TableModelVO(0, "Prefabs/Game3D/TableModel1"), new TableModelVO(1, "Prefabs/Game3D/TableModel2"), new TableModelVO(2, "Prefabs/Game3D/TableModel3"), new TableModelVO(3, "Prefabs/Game3D/TableModel4"), new TableModelVO(4, "Prefabs/Game3D/TableModel5"), new TableModelVO(5, "Prefabs/Game3D/TableModel6"), new TableModelVO(6, "Prefabs/Game3D/TableModel7"), new TableModelVO(7, "Prefabs/Game3D/TableModel8"), new TableModelVO(8, "Prefabs/Game3D/TableModel9")};
 		
