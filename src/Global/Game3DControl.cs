@@ -71,7 +71,7 @@ public class Game3DControl : MonoBehaviour
         LogManager.Log("分辨率,screenr=" + screenr + ",r=" + r);
         if (screenr >= r)
         {
-            Camera.main.GetComponent<Camera>().fieldOfView = (float)405 * (float)Screen.height / (Screen.width * 16);    //根据高计算
+            Camera.main.GetComponent<Camera>().fieldOfView = 405 * (float)Screen.height / (Screen.width * 16);    //根据高计算
         }
         else
         {

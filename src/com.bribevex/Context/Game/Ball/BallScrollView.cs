@@ -284,7 +284,7 @@ namespace com.bribevex.Context.Game.Ball
             param.Add(-10.0f);
             Game3DModelLocator.Instance.resetTableModel(Model.SelectTable);
             Singleton<Game3D.responder.NResponder>.Instance.dispatchEvent("upcamera", param);
-            SignalManager.ViewSignalManager.BallSetPanelScaleSignal.Dispatch((float)1);
+            SignalManager.ViewSignalManager.BallSetPanelScaleSignal.Dispatch(1f);
             Singleton<UISignalManager>.Instance.CloseUISignal
                 .Dispatch(UIName);
             Model.RestartCheckRedPackageTime();
