@@ -109,7 +109,6 @@ namespace com.bribevex.Context.Game3D
 
         public void resetBallSkin(int ballskinid, bool isinit = false)
         {
-            var old = Singleton<BallModel>.Instance.SelectBall;
             if (ballskinid < 0 || ballskinid >= Game3DConfig.ballSkins.Length) ballskinid = 0;
             Singleton<BallModel>.Instance.SelectBall = ballskinid;
 
@@ -196,9 +195,7 @@ namespace com.bribevex.Context.Game3D
         /// <returns></returns>
         public int getNewValue()
         {
-            int result = Random.Range(this.numberFrom, this.numberTo+1);
-            
-            return result;
+            return Random.Range(this.numberFrom, this.numberTo+1);
             
         }
 

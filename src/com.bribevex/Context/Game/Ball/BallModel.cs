@@ -227,7 +227,6 @@ namespace com.bribevex.Context.Game.Ball
         {
             CurrentNum = num;
             UnitySDKManager.Instance.GameRecord.Role.CurrentNum = CurrentNum;
-            UnitySDKManager.Instance.GameRecord.Role.CurrentNum = CurrentNum;
             UnitySDKManager.Instance.GameRecord.Save();
         }
 

@@ -107,8 +107,7 @@ namespace com.bribevex.Context.Game.Ball
         /// </summary>
         private void LightAni()
         {
-            var seq = ManagerMediator.TaskQueueManager;
-            seq.LoopAction(() =>
+            ManagerMediator.TaskQueueManager.LoopAction(() =>
             {
                 RotateLight(isShineRotate * 15);
                 isShineRotate++;
@@ -231,7 +230,7 @@ namespace com.bribevex.Context.Game.Ball
         /// </summary>
         public void StartLottery(float moeny = 0f, float total = 0f)
         {
-            var defaultTurnCount = 3 + 0;
+            var defaultTurnCount = 3;
             var index = 0;
             if (moeny == 0f)
             {
