@@ -571,15 +571,15 @@ public class Game3DControl : MonoBehaviour
             obj.GetComponent<Rigidbody>().isKinematic = isKinematic;
             if (obj != null)
             {
-                BallControl ballControl1 = obj.AddComponent<BallControl>();
+                BallControl colorBallControl = obj.AddComponent<BallControl>();
 
                 obj.transform.parent = ballContainer.transform;
                 obj.transform.position = pos;
                 obj.GetComponent<BallControl>().setShadowObj(PrefabPool3DManager.createPrefab(Game3DConfig.prefabShadowPath));
                 obj.GetComponent<BallControl>().shadowObj.transform.parent = shadowContainer.transform;
-                ballControl1.isNewBall = false;
-                ballControl1.setBuff(BallBuffType.red);
-                ballControl1.ballType = BallType.color;
+                colorBallControl.isNewBall = false;
+                colorBallControl.setBuff(BallBuffType.red);
+                colorBallControl.ballType = BallType.color;
             }
 
         }
@@ -907,10 +907,10 @@ public class Game3DControl : MonoBehaviour
         Vector3 from = Camera.main.transform.position;
         float height = disatnce;
         float desttoheight = from.y + height;
-        float xm1 = height * (from.x - dest.x) / (from.y - dest.y);
-        float zm1 = height * (from.z - dest.z) / (from.y - dest.y);
-        float xest = from.x + xm1;
-        float zest = from.z + zm1;
+        float xOffset = height * (from.x - dest.x) / (from.y - dest.y);
+        float zOffset = height * (from.z - dest.z) / (from.y - dest.y);
+        float xest = from.x + xOffset;
+        float zest = from.z + zOffset;
         return new Vector3(xest, desttoheight, zest);
     }
 

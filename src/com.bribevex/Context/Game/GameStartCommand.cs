@@ -45,12 +45,12 @@ namespace com.bribevex.Context.Game
             yield return null;
 
             // 初始化&读取model数据 
-            foreach (var signal in ContextUtils.AllModelSingletons)
+            foreach (var model in ContextUtils.AllModelSingletons)
             {
                 try
                 {
-                    signal.Init();
-                    signal.OnLoadData();
+                    model.Init();
+                    model.OnLoadData();
                 }
                 catch (Exception e)
                 {

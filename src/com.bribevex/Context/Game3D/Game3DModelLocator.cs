@@ -230,10 +230,10 @@ namespace com.bribevex.Context.Game3D
         public void addOneClick() {
 
             DateTime newTime = DateTime.Now;
-            TimeSpan ts1 = newTime.Subtract(this.clickTime).Duration();
+            TimeSpan elapsed = newTime.Subtract(this.clickTime).Duration();
             this.clickTime = newTime;
 
-            if (ts1.TotalMilliseconds < 150)
+            if (elapsed.TotalMilliseconds < 150)
             {
                 this.ClickCount++;
             }

@@ -109,7 +109,7 @@ namespace com.bribevex.Context.Game.Ball
         [AutoUIInject("Panel/NoScale/LevelProgress/Progress")]
         public Text LevelProgressPercent;
         
-        int isShineRotate = 0;
+        int shineRotateStep = 0;
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
@@ -197,9 +197,9 @@ namespace com.bribevex.Context.Game.Ball
         {
             ManagerMediator.TaskQueueManager.LoopAction(() =>
             {
-                RotateLight(isShineRotate * 15);
-                isShineRotate += 1;
-                if (isShineRotate >= 24) isShineRotate = 0;
+                RotateLight(shineRotateStep * 15);
+                shineRotateStep += 1;
+                if (shineRotateStep >= 24) shineRotateStep = 0;
             }, 0.1f, false, "LightMainAni");
         }
         

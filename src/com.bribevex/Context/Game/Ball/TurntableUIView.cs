@@ -15,7 +15,7 @@ namespace com.bribevex.Context.Game.Ball
     /// </summary>
     public class TurntableUIView : com.bribevex.Context.Game.Ball.BallBaseUIView
     {
-        int isShineRotate = 0;
+        int shineRotateStep = 0;
 
         [AutoUIInject("Panel/Close")]
         public EventTriggerListener Quit;
@@ -109,11 +109,11 @@ namespace com.bribevex.Context.Game.Ball
         {
             ManagerMediator.TaskQueueManager.LoopAction(() =>
             {
-                RotateLight(isShineRotate * 15);
-                isShineRotate++;
-                if (isShineRotate >= 4)
+                RotateLight(shineRotateStep * 15);
+                shineRotateStep++;
+                if (shineRotateStep >= 4)
                 {
-                    isShineRotate = 0;
+                    shineRotateStep = 0;
                 }
             }, 0.5f, false, "LightAni");
 
