@@ -89,16 +89,14 @@ namespace com.bribevex.Activity
 
             if (type == 1)
             {
-                int progressString = this.baseData.completedTimes;
                 return string.Format(ManagerMediator.TextDict.GetString(TextDictType.WatchVideoNumberButton),
-                                             progressString, this.baseData.newerAward.TargetValue);
+                                             this.baseData.completedTimes, this.baseData.newerAward.TargetValue);
             }
 
             if (type == 2)
             {
-                int progress = this.baseData.completedTimes;
                 return string.Format(ManagerMediator.TextDict.GetString(TextDictType.ShareNumberButton),
-                                                 progress, this.baseData.newerAward.TargetValue);
+                                                 this.baseData.completedTimes, this.baseData.newerAward.TargetValue);
             }
             return "Error type!";
         }
