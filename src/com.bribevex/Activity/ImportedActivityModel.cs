@@ -79,10 +79,8 @@ namespace com.bribevex.Activity
             {
                 gameDetailData = new GameDetailData();
             }
-            string str = PlayerPrefsSystem.Instance.GetString(LocalActivityFileSaveKey, "");
-            localActivityData = JsonUtility.FromJson<LocalActivityData>(str);
-            string str1 = PlayerPrefsSystem.Instance.GetString(GameDetailFileSaveKey, "");
-            gameDetailData = JsonUtility.FromJson<GameDetailData>(str1);
+            localActivityData = JsonUtility.FromJson<LocalActivityData>(PlayerPrefsSystem.Instance.GetString(LocalActivityFileSaveKey, ""));
+            gameDetailData = JsonUtility.FromJson<GameDetailData>(PlayerPrefsSystem.Instance.GetString(GameDetailFileSaveKey, ""));
             if (localActivityData == null || gameDetailData == null)
             {
                 if (gameDetailData == null)
