@@ -973,10 +973,8 @@ namespace com.bribevex.SDK.RedPacket
         }
 
         //生成签名
-        public static string GetMd5Sign(string _str)
+        public static string GetMd5Sign(string input)
         {
-            string input = _str;
-
             // 创建一个 MD5 
             var md5 = System.Security.Cryptography.MD5.Create();
 
