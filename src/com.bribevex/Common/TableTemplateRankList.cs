@@ -1,6 +1,6 @@
 namespace com.bribevex.Common
 {
-    // Table: rank_list (dividend screen recruit list; not yet registered in TableLoader.s_TableDefines).
+    // Table: rank_list (dividend screen recruit list).
     public class TableTemplateRankList : TableTemplateBase
     {
         public string name;
